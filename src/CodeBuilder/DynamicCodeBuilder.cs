@@ -1,0 +1,295 @@
+using System;
+using System.Text;
+using System.CodeDom;
+using System.CodeDom.Compiler;
+using System.Data;
+using System.Reflection;
+using Microsoft.CSharp;
+using HyLis.Common;
+
+namespace DevelopHelper.CodeBuilder
+{
+    /// <summary>
+    /// Turns a three-part text template into C#, compiles it in memory and runs it once per call to
+    /// produce the generated source.
+    /// </summary>
+    public class DynamicCodeBuilder
+    {
+        /// <summary>
+        /// 根据配置文档生成动态代码
+        /// </summary>
+        /// <param name="model"></param>
+        /// <param name="filePath"></param>
+        /// <returns></returns>
+        public string GetDynamicCode(DevelopHelper.Model.CodeBuilderEntity model, string filePath)
+        {
+            // A missing template file yields an empty result rather than an exception.
+            if (!FileHelper.IsExistFile(filePath)) return "";
+            string filetext = FileHelper.FileToString(filePath);
+            // Sections are separated by a line of ten dashes; any literal '|' in the template also
+            // splits here, shifting the sections.
+            string[] items = filetext.Replace("\r\n----------\r\n", "|").Split('|');
+            // Items[0] is skipped, so a file needs a leading section plus head, middle and tail,
+            // i.e. at least four items.
+            if (items.Length > 3)
+            {
+                string Head = items[1];
+                string Middle = items[2];
+                string Tail = items[3];
+                return GetDynamicCode(model, Head, Middle, Tail);
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// 动态创建代码文本
+        /// </summary>
+        /// <param name="model">代码生成参数</param>
+        /// <param name="Head">头部代码:包括版权宣言、import语句</param>
+        /// <param name="Middle">中间代码,将遍历所有列</param>
+        /// <param name="Tail">尾部代码,包括类似array.length的语句</param>
+        /// <returns></returns>
+        public string GetDynamicCode(DevelopHelper.Model.CodeBuilderEntity model, string Head, string Middle, string Tail)
+        {
+            CSharpCodeProvider objCsharpCodePrivoder = new CSharpCodeProvider();
+            CompilerParameters objCompilerParameters = new CompilerParameters();
+            objCompilerParameters.ReferencedAssemblies.Add("System.dll");
+            objCompilerParameters.ReferencedAssemblies.Add("System.Data.dll");
+            objCompilerParameters.ReferencedAssemblies.Add("System.Xml.dll");
+            objCompilerParameters.GenerateExecutable = false;
+            objCompilerParameters.GenerateInMemory = true;
+            string code = GenerateCode(Head, Middle, Tail);
+            // Every call compiles and loads a new assembly, and in-memory assemblies stay loaded
+            // for the life of the process.
+            CompilerResults cr = objCsharpCodePrivoder.CompileAssemblyFromSource(objCompilerParameters,code);
+
+            string msg = "";
+            // Compile errors are returned as the result text, so the caller cannot tell errors
+            // from generated code by type.
+            if (cr.Errors.HasErrors)
+            {
+                Console.WriteLine("编译错误：");
+                foreach (CompilerError err in cr.Errors)
+                {
+                    msg+=err.ErrorText ;
+                }
+                return msg;
+            }
+            else
+            {
+                Assembly objAssembly = cr.CompiledAssembly;
+                // The type and method names must match what GenerateCode writes, or this lookup
+                // returns null.
+                object objHelloWorld = objAssembly.CreateInstance("DevelopHelper.DynamicCodeBuilder");
+                MethodInfo objMI = objHelloWorld.GetType().GetMethod("OutPut");
+
+                // An empty table has no ColumnID, ColumnName and similar columns, but the loop
+                // body that reads them never runs, so no error occurs.
+                if (model.ColumnList == null) model.ColumnList = new DataTable();
+                else model.ColumnList.AcceptChanges();
+                if (model.PrimaryKeyList == null) model.PrimaryKeyList = new DataTable();
+                else model.PrimaryKeyList.AcceptChanges();
+
+                // Order must match the OutPut signature built in GenerateCode; Invoke binds by
+                // position, not name.
+                object[] fuckparams = new object[] { 
+						model.ColumnList, 
+						model.PrimaryKeyList, 
+						model.Company, 
+						model.Project, 
+						model.Author, 
+						model.YearCreated, 
+						model.DateCreated, 
+						model.ClassName, 		//大写开头的名称，用为类名
+						model.TableName, 		//实际的表名
+						model.TableDescription}; 
+                return objMI.Invoke(objHelloWorld, fuckparams).ToString();
+            }
+        }
+
+        /// <summary>
+        /// 动态创建代码文本
+        /// </summary>
+        /// <param name="Head">头部代码:包括版权宣言、import语句</param>
+        /// <param name="Middle">中间代码,将遍历所有列</param>
+        /// <param name="Tail">尾部代码,包括类似array.length的语句</param>
+        /// <returns></returns>
+        public string GenerateCode(string Head, string Middle, string Tail)
+        {
+            // Each section is turned into C# statements before being placed: head once, middle
+            // once per column row, tail once after the loop.
+            Head = WarpCode(Head);
+            Middle = WarpCode(Middle);
+            Tail = WarpCode(Tail);
+            StringBuilder sb = new StringBuilder();
+            sb.AppendLine("using System;");
+            sb.AppendLine("using System.Text;");
+            sb.AppendLine("using System.Data;");
+            sb.AppendLine("namespace DevelopHelper");
+            sb.AppendLine("{");
+            sb.AppendLine("public class DynamicCodeBuilder");
+            sb.AppendLine("{");
+            sb.AppendLine("public string OutPut(DataTable ColumnList, DataTable PrimaryKeysList, String Company, String Project, String Author, String YearCreated, String DateCreated, String ClassName, String TableName, String TableDescription)");
+            sb.AppendLine("{");
+            // rowCount counts rows already emitted, so a template can check rowCount <
+            // totalRowCount - 1 to leave out a separator after the last column.
+            sb.AppendLine("int rowCount = 0;");
+            sb.AppendLine("int totalRowCount = ColumnList.Rows.Count;");
+            sb.AppendLine("StringBuilder CodeText = new StringBuilder();");
+            sb.AppendLine(Head);
+            sb.AppendLine("foreach (DataRow dr in ColumnList.Rows)");
+            sb.AppendLine("{");
+            // These names are the variables a template can use inside ${...}; the column list must
+            // supply these exact column names.
+            sb.AppendLine("string ColumnID = dr[\"ColumnID\"].ToString();");
+            sb.AppendLine("string ColumnName = dr[\"ColumnName\"].ToString();");
+            sb.AppendLine("string DataType = dr[\"DataType\"].ToString();");
+            sb.AppendLine("string Length = dr[\"Length\"].ToString();");
+            sb.AppendLine("string IsNull = dr[\"IsNull\"].ToString();");
+            sb.AppendLine("string Description = dr[\"Description\"].ToString();");
+            sb.AppendLine("string PascalName = GetPascalFieldName(ColumnName);");
+            // Throws on an empty column name, because Substring(0, 1) needs at least one
+            // character.
+            sb.AppendLine("string CamelName = PascalName.Substring(0, 1).ToLower() + PascalName.Substring(1);");
+            sb.AppendLine("string CsDataType = DbTypeToCS(DataType);");
+            sb.AppendLine(Middle);
+            sb.AppendLine("rowCount++;");
+            sb.AppendLine("}");
+            sb.AppendLine(Tail);
+            sb.AppendLine("return CodeText.ToString();"); 
+            sb.AppendLine("}");
+            sb.AppendLine("private String GetPascalFieldName(string columnName)");
+            sb.AppendLine("{");
+            sb.AppendLine("string aa = columnName;");
+            sb.AppendLine("string[] bb = aa.Split('_');");
+            sb.AppendLine("string temp = \"\";");
+            sb.AppendLine("for (int i = 0; i < bb.Length; i++)");
+            sb.AppendLine("{");
+            // Example: "user_first_name" becomes "UserFirstName"; an empty part, as from "a__b" or
+            // a trailing underscore, makes Substring throw.
+            sb.AppendLine("bb[i] = bb[i].Substring(0, 1).ToUpper() + bb[i].Substring(1).ToLower();");
+            sb.AppendLine("temp += bb[i];");
+            sb.AppendLine("}");
+            sb.AppendLine("return temp;");
+            sb.AppendLine("}");
+
+            sb.AppendLine("public string DbTypeToCS(string dbtype)");
+            sb.AppendLine("{");
+            sb.AppendLine("#region switch"); 
+            sb.AppendLine(""); 
+            // Matching ignores case and surrounding spaces; any type not listed falls through to
+            // "string".
+            sb.AppendLine("switch (dbtype.ToLower().Trim())");
+            sb.AppendLine("{");
+            sb.AppendLine("case \"varchar\": return \"string\";"); 
+            sb.AppendLine("case \"varchar2\": return \"string\";"); 
+            sb.AppendLine("case \"nvarchar\": return \"string\";"); 
+            sb.AppendLine("case \"nvarchar2\": return \"string\";"); 
+            sb.AppendLine("case \"char\": return \"string\";");  
+            sb.AppendLine("case \"nchar\": return \"string\";");
+            sb.AppendLine("case \"text\": return \"string\";");
+            sb.AppendLine("case \"longtext\": return \"string\";");
+            sb.AppendLine("case \"ntext\": return \"string\";"); 
+            sb.AppendLine("case \"string\": return \"string\";");
+            sb.AppendLine("case \"date\": return \"DateTime\";");
+            sb.AppendLine("case \"datetime\": return \"DateTime\";"); 
+            sb.AppendLine("case \"smalldatetime\": return \"DateTime\";");
+            sb.AppendLine("case \"smallint\": return \"int\";");
+            sb.AppendLine("case \"single\": return \"Single\";");
+            sb.AppendLine("case \"int\": return \"int\";"); 
+            sb.AppendLine("case \"number\": return \"int\";");
+            sb.AppendLine("case \"bigint\": return \"long\";");
+            sb.AppendLine("case \"tinyint\": return \"int\";");
+            sb.AppendLine("case \"float\": return \"decimal\";");
+            sb.AppendLine("case \"numeric\": return \"decimal\";");
+            sb.AppendLine("case \"decimal\": return \"decimal\";");
+            sb.AppendLine("case \"money\": return \"decimal\";");
+            sb.AppendLine("case \"smallmoney\": return \"decimal\";");
+            sb.AppendLine("case \"real\": return \"decimal\";");
+            sb.AppendLine("case \"bit\": return \"bool\";");
+            sb.AppendLine("case \"binary\": return \"byte[]\";");
+            sb.AppendLine("case \"varbinary\": return \"byte[]\";");
+            sb.AppendLine("case \"image\": return \"byte[]\";"); 
+            sb.AppendLine("case \"raw\": return \"byte[]\";");
+            sb.AppendLine("case \"long\": return \"byte[]\";");
+            sb.AppendLine("case \"long raw\": return \"byte[]\";"); 
+            sb.AppendLine("case \"blob\": return \"byte[]\";"); 
+            sb.AppendLine("case \"bfile\": return \"byte[]\";");
+            sb.AppendLine("case \"uniqueidentifier\": return \"Guid\";");
+            sb.AppendLine("case \"integer\": return \"int\";");
+            sb.AppendLine("case \"double\": return \"Double\";");
+            sb.AppendLine("case \"enum\": return \"Enum\";");
+            sb.AppendLine("case \"timestamp\": return \"DateTime\";");
+            sb.AppendLine("case \"variant\": return \"object\";");
+            sb.AppendLine("case \"boolean\": return \"bool\";");
+           
+            sb.AppendLine("}");
+            sb.AppendLine("");
+            sb.AppendLine("#endregion"); 
+            sb.AppendLine("return \"string\";");
+            sb.AppendLine("}");
+            sb.AppendLine("}");
+            sb.AppendLine("}");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Converts one template section to C#: lines starting with "@@" become raw code, all other
+        /// lines become CodeText.AppendLine calls.
+        /// </summary>
+        private string WarpCode(string text)
+        {
+            if (text == "") return "";
+            // Line breaks are swapped for '|' before splitting, so a '|' inside a line also splits
+            // it.
+            text = text.Replace("\r\n", "|");
+            string[] Items = text.Split('|');
+            StringBuilder sb = new StringBuilder();
+            foreach (string s in Items)
+            {
+                string ss = "";
+                // Length must be over 2, so a line of just "@@" is emitted as literal text, not as
+                // empty code.
+                if (s.Length > 2 && s.Substring(0, 2) == "@@")
+                {
+                    ss = s.Substring(2);
+                    sb.AppendLine(ss);
+                    continue;
+                }
+                else
+                {
+                    // Only quotes are escaped; backslashes in the template keep their meaning as
+                    // C# escapes.
+                    string aa = s.Replace("\"", "\\\"");
+                    ss = "CodeText.AppendLine(\"" + aa + "\");";
+                    while (true)
+                    {
+                        // Example: Name ${ClassName} becomes "Name "+ClassName+"" in the emitted
+                        // string. The check is si > 0 because position 0 is always 'C' of
+                        // CodeText.
+                        int si = ss.IndexOf('$');
+                        if (si > 0)
+                        {
+                            // Each ${...} must be closed with '}' on the same line, or ei is -1
+                            // and Substring fails.
+                            int ei = ss.IndexOf('}', si);
+                            int length = ei - si + 1;
+                            string aastr = ss.Substring(si, length);
+                            string bbstr = "\"+" + aastr.Substring(2, length - 3) + "+\"";
+                            // Replace swaps every copy of the same placeholder at once, so
+                            // repeated placeholders need only one pass.
+                            ss = ss.Replace(aastr, bbstr);
+                        }
+                        else
+                        {
+                            break;
+                        }
+                    }
+                    sb.AppendLine(ss);
+                    continue;
+                }
+            }
+            return sb.ToString();
+        }
+    }
+}
