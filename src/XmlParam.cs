@@ -4,13 +4,6 @@ using System.Collections.Generic;
 
 namespace DevelopHelper
 {
-    public struct ProgramParam
-    {
-        public string ProgramNo;
-        public string ProgramName;
-        public string ProgramPath;
-        public string ProgramDesciption;
-    }
     public class XmlParam
     {
         public string FileName;

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using System.Data;
-using DralaTix.Common;
+using HyLis.Common;
 
 namespace DevelopHelper.CodeBuilder
 {

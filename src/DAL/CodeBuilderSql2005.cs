@@ -1,8 +1,8 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using DralaTix.Common;
-using DralaTix.DBUtility;
+using HyLis.Common;
+using HyLis.DBUtility;
 
 namespace DevelopHelper.DAL
 {

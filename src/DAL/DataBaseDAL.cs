@@ -150,7 +150,7 @@ namespace DevelopHelper.DAL
 
             // The statement's result is parsed as the new id, so the SELECT must stay last in
             // cmdText.
-            object result = DbHelperSQLite.ExecuteSql(CommandType.Text, cmdText, parameters);
+            object result = DbHelperSQLite.GetSingle(CommandType.Text, cmdText, parameters);
             if (result != null)
                 return int.Parse(result.ToString());
             else

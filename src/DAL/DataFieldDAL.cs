@@ -4,7 +4,6 @@ using System.Text;
 using System.Data.SQLite;
 using DevelopHelper.Base;
 using DevelopHelper.Model;
-using DevelopHelper.Component;
 using HyLis.DBUtility;
 
 namespace DevelopHelper.DAL
@@ -258,9 +257,9 @@ namespace DevelopHelper.DAL
 			   parameters[index++].Value = e.IsPrimaryKey;				   
 			   parameters[index++].Value = e.Guid;				   
 						
-             // The result is parsed as the new ID. When ExecuteSql returns null, the method
+             // The result is parsed as the new ID. When GetSingle returns null, the method
              // returns -1.
-             object obj = DbHelperSQLite.ExecuteSql(CommandType.Text,strSql,parameters);
+             object obj = DbHelperSQLite.GetSingle(CommandType.Text,strSql,parameters);
              if (obj != null)
                  return int.Parse(obj.ToString());
              else

@@ -36,7 +36,7 @@ namespace DevelopHelper.DAL {
             parameters[parameter_index++].Value = entity.EndText;
             parameters[parameter_index++].Value = entity.ParentID;            
 
-            object objResult = DbHelperSQLite.ExecuteSql(System.Data.CommandType.Text, sql, parameters);           
+            object objResult = DbHelperSQLite.GetSingle(System.Data.CommandType.Text, sql, parameters);           
             if (objResult != null) {                
                 return int.Parse(objResult.ToString());
             } else {

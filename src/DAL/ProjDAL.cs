@@ -158,9 +158,9 @@ namespace DevelopHelper.DAL
 			parameters[4].Value = e.IsIncluded;
 			parameters[5].Value = e.Guid;
 
-			// The value from ExecuteSql is parsed as the new row id from last_insert_rowid(), and
+			// The value from GetSingle is parsed as the new row id from last_insert_rowid(), and
 			// -1 is returned when it is null.
-			object id = DbHelperSQLite.ExecuteSql(CommandType.Text, sql, parameters);
+			object id = DbHelperSQLite.GetSingle(CommandType.Text, sql, parameters);
 			if (id != null)
 				return int.Parse(id.ToString());
 			else

@@ -152,9 +152,8 @@ namespace DevelopHelper.DAL {
             parameters[parameter_index++].Value = solutionEntity.IsIncluded;
             parameters[parameter_index++].Value = solutionEntity.Guid;
 
-            // The return value of ExecuteSql is held as an object and parsed as text. int.Parse
-            // throws if that text is not a whole number.
-            object objResult = DbHelperSQLite.ExecuteSql(CommandType.Text, strSql, parameters);           
+            // GetSingle gives the value of last_insert_rowid(), parsed as the new ID.
+            object objResult = DbHelperSQLite.GetSingle(CommandType.Text, strSql, parameters);           
             if (objResult != null)
             {
                 return int.Parse(objResult.ToString());

@@ -1,0 +1,26 @@
+using System;
+using System.IO;
+using DevelopHelper;
+using DevelopHelper.DAL;
+using DevelopHelper.Model;
+using Xunit;
+
+namespace DevelopHelper.Tests
+{
+    public class StoreTests
+    {
+        [Fact]
+        public void TwoInsertsGetTwoIds()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Program.OpenStore(Path.Combine(dir, "store.db"));
+            int a = SolutionDAL.Singleton.Insert(new SolutionEntity { Name = "a", Guid = Guid.NewGuid() });
+            int b = SolutionDAL.Singleton.Insert(new SolutionEntity { Name = "b", Guid = Guid.NewGuid(), IsIncluded = true });
+            Assert.NotEqual(a, b);
+            SolutionEntity m = SolutionDAL.Singleton.GetModel(b);
+            Assert.Equal("b", m.Name);
+            Assert.True(m.IsIncluded);
+        }
+    }
+}
