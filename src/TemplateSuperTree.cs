@@ -113,7 +113,8 @@ namespace DevelopHelper
             strAllTempID = "";
             DataTable dt = templateDal.Select(projNode.Name).Tables[0];
 
-            string tempFilePath = "";
+            // null, so that the first path, even an empty one, gets its node.
+            string tempFilePath = null;
             string curFilePath = "";
             Node nodeFilePath;
             Node nodeTemplate;
@@ -218,9 +219,11 @@ namespace DevelopHelper
         void frm_SaveItem(object sender, EventArgs e)
         {
             // The tree is rebuilt only when a solution is open. A new solution added from the
-            // toolbar does not show until it is opened.
+            // toolbar does not show until it is opened. The open solution is read again, so an
+            // edit of it shows.
             if (slnEntity != null)
             {
+                slnEntity = solutionDal.GetModel(slnEntity.ID);
                 treeItem.Nodes.Clear();
                 BindSolution(slnEntity);
             }
@@ -314,8 +317,8 @@ namespace DevelopHelper
                     }
                     projDal.DeleteBySlnID(id);
                     solutionDal.Delete(model);
-                    // The whole tree is cleared, but slnEntity still refers to the deleted
-                    // solution, so a later save rebuilds a node for it.
+                    // The deleted solution is no longer open, so a later save rebuilds nothing.
+                    slnEntity = null;
                     treeItem.Nodes.Clear();
                 }
             }

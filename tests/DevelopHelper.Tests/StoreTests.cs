@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using DevelopHelper;
 using DevelopHelper.DAL;
 using DevelopHelper.Model;
 using Xunit;
@@ -12,9 +10,7 @@ namespace DevelopHelper.Tests
         [Fact]
         public void TwoInsertsGetTwoIds()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            Program.OpenStore(Path.Combine(dir, "store.db"));
+            TestStore.Open();
             int a = SolutionDAL.Singleton.Insert(new SolutionEntity { Name = "a", Guid = Guid.NewGuid() });
             int b = SolutionDAL.Singleton.Insert(new SolutionEntity { Name = "b", Guid = Guid.NewGuid(), IsIncluded = true });
             Assert.NotEqual(a, b);
