@@ -30,7 +30,6 @@ namespace DevelopHelper
             btnSave.Click += new EventHandler(btnSave_Click);
             Controls.Add(pgdItem);
             Controls.Add(btnSave);
-            AcceptButton = btnSave;
             ClientSize = new System.Drawing.Size(320, 360);
             StartPosition = FormStartPosition.CenterParent;
         }

@@ -188,6 +188,10 @@ namespace DevelopHelper.Tests
             Assert.Equal(0, SolutionDAL.Singleton.Select().Tables[0].Rows.Count);
             Assert.Equal(0, ProjDAL.Singleton.Select(sln.ID.ToString()).Tables[0].Rows.Count);
             Assert.Equal(0, TemplateDAL.Singleton.Select(p2.ToString()).Tables[0].Rows.Count);
+
+            AnswerSaveDialog("Next");
+            TestStore.Call(tree, "btnAddSln_Click", null, EventArgs.Empty);
+            Assert.Equal(0, tree.treeItem.Nodes.Count);
         }
     }
 }
