@@ -157,11 +157,13 @@ namespace DevelopHelper.Tests
             Assert.Equal("P1b", SolutionNode.Nodes[0].Text);
 
             Node template = (Node)SolutionNode.Nodes[0].Nodes[0].Nodes[0];
+            TemplateDAL.Singleton.Update("body", template.Name);
             AnswerSaveDialog("Z");
             Menu("修改ToolStripMenuItem_Click", template);
             Assert.Equal("Z", TemplateDAL.Singleton.GetModel(int.Parse(template.Name)).Name);
             Assert.Equal("Z", SolutionNode.Nodes[0].Nodes[0].Nodes[0].Text);
             Assert.Equal("doc", TemplateDAL.Singleton.GetModel(int.Parse(template.Name)).FilePath);
+            Assert.Equal("body", TemplateDAL.Singleton.TemplateText(template.Name));
         }
 
         [Fact]
