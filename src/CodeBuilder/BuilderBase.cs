@@ -22,7 +22,8 @@ namespace DevelopHelper.CodeBuilder
             {
                 // Every part after the first letter is lowered, so "USER_ID" gives "UserId" and
                 // "userName" gives "Username". An empty part, such as from a double or trailing
-                // "_", makes Substring(0, 1) throw.
+                // "_", is skipped.
+                if (temp[i] == "") continue;
                 temp[i] = temp[i].Substring(0, 1).ToUpper() + temp[i].Substring(1).ToLower();
                 fieldname += temp[i];
             }

@@ -26,9 +26,8 @@ namespace DevelopHelper.CodeBuilder
             // A missing template file yields an empty result rather than an exception.
             if (!FileHelper.IsExistFile(filePath)) return "";
             string filetext = FileHelper.FileToString(filePath);
-            // Sections are separated by a line of ten dashes; any literal '|' in the template also
-            // splits here, shifting the sections.
-            string[] items = filetext.Replace("\r\n----------\r\n", "|").Split('|');
+            // Sections are separated by a line of ten dashes.
+            string[] items = filetext.Split(new string[] { "\r\n----------\r\n" }, StringSplitOptions.None);
             // Items[0] is skipped, so a file needs a leading section plus head, middle and tail,
             // i.e. at least four items.
             if (items.Length > 3)
@@ -166,7 +165,8 @@ namespace DevelopHelper.CodeBuilder
             sb.AppendLine("for (int i = 0; i < bb.Length; i++)");
             sb.AppendLine("{");
             // Example: "user_first_name" becomes "UserFirstName"; an empty part, as from "a__b" or
-            // a trailing underscore, makes Substring throw.
+            // a trailing underscore, is skipped.
+            sb.AppendLine("if (bb[i] == \"\") continue;");
             sb.AppendLine("bb[i] = bb[i].Substring(0, 1).ToUpper() + bb[i].Substring(1).ToLower();");
             sb.AppendLine("temp += bb[i];");
             sb.AppendLine("}");
@@ -240,10 +240,7 @@ namespace DevelopHelper.CodeBuilder
         private string WarpCode(string text)
         {
             if (text == "") return "";
-            // Line breaks are swapped for '|' before splitting, so a '|' inside a line also splits
-            // it.
-            text = text.Replace("\r\n", "|");
-            string[] Items = text.Split('|');
+            string[] Items = text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
             StringBuilder sb = new StringBuilder();
             foreach (string s in Items)
             {
@@ -266,12 +263,11 @@ namespace DevelopHelper.CodeBuilder
                     {
                         // Example: Name ${ClassName} becomes "Name "+ClassName+"" in the emitted
                         // string. The check is si > 0 because position 0 is always 'C' of
-                        // CodeText.
-                        int si = ss.IndexOf('$');
-                        if (si > 0)
+                        // CodeText. A '$' that does not open a ${...} closed on the same line is
+                        // kept as text.
+                        int si = ss.IndexOf("${");
+                        if (si > 0 && ss.IndexOf('}', si) > 0)
                         {
-                            // Each ${...} must be closed with '}' on the same line, or ei is -1
-                            // and Substring fails.
                             int ei = ss.IndexOf('}', si);
                             int length = ei - si + 1;
                             string aastr = ss.Substring(si, length);

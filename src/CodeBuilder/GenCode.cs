@@ -38,9 +38,14 @@ namespace DevelopHelper.CodeBuilder {
             } else {
                 System.Reflection.Assembly objAssembly = cr.CompiledAssembly;
                 // The template must define DevelopHelper.DynamicCodeBuilder with a parameterless
-                // constructor and a public OutPut method taking these ten arguments in this order.
+                // constructor and a public OutPut method taking these ten arguments in this order;
+                // without them the result is empty and errorsMsg says so.
                 object objInstance = objAssembly.CreateInstance("DevelopHelper.DynamicCodeBuilder");
-                MethodInfo objMI = objInstance.GetType().GetMethod("OutPut");
+                MethodInfo objMI = objInstance == null ? null : objInstance.GetType().GetMethod("OutPut");
+                if (objMI == null) {
+                    errorsMsg = "模板中没有 DevelopHelper.DynamicCodeBuilder.OutPut 方法！";
+                    return "";
+                }
 
                 // Null tables are replaced with empty ones so that the template never receives
                 // null; existing tables have pending row states committed first.

@@ -43,9 +43,9 @@ namespace DevelopHelper.Tests
                 "model class",
                 "----------",
                 "class ${ClassName} // ${TableName} ${TableDescription}",
-                "@@string sep = \",\";",
+                "@@string sep = totalRowCount > 1 || false ? \",\" : \";\";",
                 "----------",
-                "${CsDataType} ${PascalName} ${CamelName} ${ColumnID} ${DataType} ${Length} ${IsNull} ${Description}",
+                "${CsDataType} ${PascalName} ${CamelName} ${ColumnID} ${DataType} ${Length} ${IsNull} ${Description} | $",
                 "----------",
                 "end ${totalRowCount}${sep}" }));
 
@@ -53,8 +53,8 @@ namespace DevelopHelper.Tests
 
             Assert.Equal(new[] {
                 "class User // Users 用户",
-                "int UserId userId 1 int 4 FALSE 编号",
-                "string UserName userName 2 nvarchar 50 TRUE 名称",
+                "int UserId userId 1 int 4 FALSE 编号 | $",
+                "string UserName userName 2 nvarchar 50 TRUE 名称 | $",
                 "end 2," }, Lines(code));
         }
 
@@ -105,6 +105,9 @@ namespace DevelopHelper
             Assert.Equal("", GenCode.GetGenCode(Users(""), FullTemplate.Replace("sb.Append", "sb.Apend"), out errors));
             Assert.StartsWith("编译错误：", errors);
             Assert.Contains("Apend", errors);
+
+            Assert.Equal("", GenCode.GetGenCode(Users(""), FullTemplate.Replace("class DynamicCodeBuilder", "class Builder"), out errors));
+            Assert.Contains("OutPut", errors);
         }
 
         [Fact]
