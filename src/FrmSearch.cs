@@ -5,6 +5,7 @@ namespace DevelopHelper
     using System.Data;
     using System.Drawing;
     using System.IO;
+    using System.Text.RegularExpressions;
     using System.Windows.Forms;
     using DevComponents.DotNetBar.Controls;
     using HyLis.Common;
@@ -76,10 +77,10 @@ namespace DevelopHelper
             // A fresh view is built on every keystroke, so the grid always filters the full table
             // rather than the previous result.
             dvCombMain = new DataView(this.dtCombMain);
-            // The typed text is upper-cased and each single quote doubled so it stays inside the
-            // quoted LIKE pattern; the trailing % makes this a prefix match, and an empty box
-            // matches every row.
-            dvCombMain.RowFilter = " name like '" + txtSearch.Text.Trim().ToUpper().Replace("'", "''") + "%'";
+            // The typed text is upper-cased, each single quote doubled so it stays inside the
+            // quoted LIKE pattern, and each *, %, [ and ] bracketed so it matches as itself; the
+            // trailing % makes this a prefix match, and an empty box matches every row.
+            dvCombMain.RowFilter = " name like '" + Regex.Replace(txtSearch.Text.Trim().ToUpper().Replace("'", "''"), @"[*%\[\]]", "[$0]") + "%'";
             dgvComb.DataSource = this.dvCombMain;
                 }
  

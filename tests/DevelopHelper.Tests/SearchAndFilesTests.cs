@@ -22,7 +22,7 @@ namespace DevelopHelper.Tests
         {
             DataTable names = new DataTable();
             names.Columns.Add("name");
-            foreach (string n in new[] { "Apple", "apricot", "Banana", "grape" }) names.Rows.Add(n);
+            foreach (string n in new[] { "Apple", "apricot", "Banana", "grape[1]" }) names.Rows.Add(n);
             List<object> chosen = new List<object>();
             using (FrmSearch form = new FrmSearch(names))
             {
@@ -30,6 +30,9 @@ namespace DevelopHelper.Tests
                 form.Show();
                 TestStore.Field<TextBox>(form, "txtSearch").Text = "ap";
                 Assert.Equal(new[] { "Apple", "apricot" }, Shown(form));
+                TestStore.Field<TextBox>(form, "txtSearch").Text = "grape[";
+                Assert.Equal(new[] { "grape[1]" }, Shown(form));
+                TestStore.Field<TextBox>(form, "txtSearch").Text = "ap";
 
                 TestStore.Call(form, "FrmSearch_KeyDown", form, new KeyEventArgs(Keys.Return));
                 Assert.Equal(new object[] { "Apple" }, chosen);
