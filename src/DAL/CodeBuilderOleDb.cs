@@ -38,9 +38,10 @@ namespace DevelopHelper.DAL {
         /// the global string are left untouched.
         /// </summary>
         public override bool ConnectionTest(string ConnectionString) {
-            OleDbConnection conn = new OleDbConnection(ConnectionString);
+            OleDbConnection conn = new OleDbConnection();
 
             try {
+                conn.ConnectionString = ConnectionString;
                 conn.Open();
             } catch {
                 conn.Close();

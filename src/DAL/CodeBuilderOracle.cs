@@ -18,9 +18,10 @@ namespace DevelopHelper.DAL
         /// </summary>
         public override bool ConnectionTest(string ConnectionString)
         {
-            OracleConnection conn = new OracleConnection(ConnectionString);
+            OracleConnection conn = new OracleConnection();
             try
             {
+                conn.ConnectionString = ConnectionString;
                 conn.Open();
             }
             catch

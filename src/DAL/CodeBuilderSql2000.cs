@@ -145,8 +145,8 @@ namespace DevelopHelper.DAL
         /// <returns>DataSet</returns>
         public override DataSet Query(string strSql)
         {
-            // Runs against the local SQLite store, not the server connection set above.
-            return DbHelperSQLite.Query(strSql);
+            // Runs against the server connection set above.
+            return DbHelperSQL.Query(strSql);
         }
 
         /// <summary>

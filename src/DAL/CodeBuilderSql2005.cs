@@ -14,14 +14,15 @@ namespace DevelopHelper.DAL
     {
         /// <summary>
         /// Opens and closes a throwaway connection; any failure, including a malformed connection
-        /// string rejected by the SqlConnection constructor, must yield false rather than an
-        /// exception to the caller.
+        /// string rejected by SqlConnection, must yield false rather than an exception to the
+        /// caller.
         /// </summary>
         public override bool ConnectionTest(string ConnectionString)
         {
-            SqlConnection conn = new SqlConnection(ConnectionString);
+            SqlConnection conn = new SqlConnection();
             try
             {
+                conn.ConnectionString = ConnectionString;
                 conn.Open();
             }
             catch
@@ -123,7 +124,8 @@ order by tv.type, tv.name", QuoteName(database));
                                            AND VW_SysIdxKeys.indid=1)
                                           LEFT JOIN sys.extended_properties ON 
                                             ( sys.extended_properties.minor_id = clmns.colid 
-                                            AND sys.extended_properties.major_id = clmns.id) 
+                                            AND sys.extended_properties.major_id = clmns.id
+                                            AND sys.extended_properties.name = 'MS_Description') 
                                         WHERE 1 = 1
                                           AND (tbl.[type] = 'U' OR tbl.[type] = 'V')
                                           AND tbl.[name] = '{1}'
@@ -160,7 +162,8 @@ order by tv.type, tv.name", QuoteName(database));
                                            AND VW_SysIdxKeys.indid=1)
                                           LEFT JOIN sys.extended_properties ON 
                                             ( sys.extended_properties.minor_id = clmns.colid 
-                                            AND sys.extended_properties.major_id = clmns.id) 
+                                            AND sys.extended_properties.major_id = clmns.id
+                                            AND sys.extended_properties.name = 'MS_Description') 
                                         WHERE VW_SysIdxKeys.indid = 1
                                           AND (tbl.[type] = 'U' OR tbl.[type] = 'V')
                                           AND tbl.[name] = '{1}'
@@ -230,8 +233,8 @@ order by tv.type, tv.name", QuoteName(database));
         public void AddDescription(string DataBaseName, string TableName, string ColumnName, string Description, string type)
         {
             // The description text is escaped here before the string is used as a format string,
-            // so braces in the description would break string.Format.
-            string strSql = @"use " + QuoteName(DataBaseName) + " EXECUTE sp_addextendedproperty N'MS_Description', N'" + EscapeLiteral(Description) + "', N'user', N'dbo', N'{0}', N'{1}', {2}, {3}";
+            // and its braces are doubled so that string.Format keeps them as text.
+            string strSql = @"use " + QuoteName(DataBaseName) + " EXECUTE sp_addextendedproperty N'MS_Description', N'" + EscapeLiteral(Description).Replace("{", "{{").Replace("}", "}}") + "', N'user', N'dbo', N'{0}', N'{1}', {2}, {3}";
 
             if (type == "table")
                 strSql = string.Format(strSql, "table", EscapeLiteral(TableName), "NULL", "NULL");
@@ -250,8 +253,8 @@ order by tv.type, tv.name", QuoteName(database));
 
         /// <summary>
         /// Returns an empty string when the table has no columns. The column list gives one column
-        /// per line with a comma after every column but the last, e.g. a, b, c becomes "a," "b,"
-        /// "c". The names here are not quoted.
+        /// per line with a comma after every column but the last, e.g. a, b, c becomes "[a],"
+        /// "[b]," "[c]". The names are bracket-quoted.
         /// </summary>
         public override string GetSelectString(string dataBaseName, string tableName)
         {
@@ -259,7 +262,7 @@ order by tv.type, tv.name", QuoteName(database));
             if (dtColumns.Rows.Count == 0)
                 return "";
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
-            strSql.AppendLine("USE " + dataBaseName);
+            strSql.AppendLine("USE " + QuoteName(dataBaseName));
             strSql.AppendLine("SELECT TOP 100");
             int rowCount = dtColumns.Rows.Count;
             string columnName = "";
@@ -268,14 +271,14 @@ order by tv.type, tv.name", QuoteName(database));
                 columnName = dtColumns.Rows[i]["ColumnName"].ToString();
                 if (i == rowCount - 1)
                 {
-                    strSql.AppendLine(columnName);
+                    strSql.AppendLine(QuoteName(columnName));
                 }
                 else
                 {
-                    strSql.AppendLine(columnName + ",");
+                    strSql.AppendLine(QuoteName(columnName) + ",");
                 }
             }
-            strSql.AppendLine("FROM " + tableName);
+            strSql.AppendLine("FROM " + QuoteName(tableName));
             return strSql.ToString();
         }
 

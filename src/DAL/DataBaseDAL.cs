@@ -77,29 +77,31 @@ namespace DevelopHelper.DAL
             int i = 0;
             parameters[i++].Value = ID;
 
-            IDataReader reader = DbHelperSQLite.ExecuteReader(CommandType.Text, cmdText, parameters);
-            DevelopHelper.Model.DataBaseEntity result = new DevelopHelper.Model.DataBaseEntity();
-            // Column index t advances in step with the SELECT list, so the reads must stay in the
-            // same order as the columns.
-            int t = -1;
-            // ID is unique, so at most one row is expected; t is not reset between rows, so a
-            // second row would read past the last column.
-            while (reader.Read())
+            using (IDataReader reader = DbHelperSQLite.ExecuteReader(CommandType.Text, cmdText, parameters))
             {
-                if (!reader.IsDBNull(++t))
-                    result.ID = reader.GetInt32(t);
-                if (!reader.IsDBNull(++t))
-                    result.ServerID = reader.GetInt32(t);
-                if (!reader.IsDBNull(++t))
-                    result.Name = reader.GetString(t);
-                if (!reader.IsDBNull(++t))
-                    result.Nickname = reader.GetString(t);
-                if (!reader.IsDBNull(++t))
-                    result.IsIncluded = reader.GetBoolean(t);
-                if (!reader.IsDBNull(++t))
-                    result.Guid = reader.GetGuid(t);
+                DevelopHelper.Model.DataBaseEntity result = new DevelopHelper.Model.DataBaseEntity();
+                // Column index t advances in step with the SELECT list, so the reads must stay in the
+                // same order as the columns.
+                int t = -1;
+                // ID is unique, so at most one row is expected; t is not reset between rows, so a
+                // second row would read past the last column.
+                while (reader.Read())
+                {
+                    if (!reader.IsDBNull(++t))
+                        result.ID = reader.GetInt32(t);
+                    if (!reader.IsDBNull(++t))
+                        result.ServerID = reader.GetInt32(t);
+                    if (!reader.IsDBNull(++t))
+                        result.Name = reader.GetString(t);
+                    if (!reader.IsDBNull(++t))
+                        result.Nickname = reader.GetString(t);
+                    if (!reader.IsDBNull(++t))
+                        result.IsIncluded = reader.GetBoolean(t);
+                    if (!reader.IsDBNull(++t))
+                        result.Guid = reader.GetGuid(t);
+                }
+                return result;
             }
-            return result;
         }
 
         /// <summary>

@@ -147,34 +147,36 @@ namespace DevelopHelper.DAL
             parameters[index++].Value = ID;
             // Columns are read by position, so the order of this SELECT list has to match the ++i
             // sequence below.
-            IDataReader reader = DbHelperSQLite.ExecuteReader(CommandType.Text, strSql, parameters);
-            DataFieldEntity o = new DataFieldEntity();
-
-            // i starts at -1 so the first ++i reads column 0.
-            int i = -1;
-            // i is never reset inside the loop. A second matching row would go past the column
-            // count, so this relies on ID matching at most one row.
-            while (reader.Read())
+            using (IDataReader reader = DbHelperSQLite.ExecuteReader(CommandType.Text, strSql, parameters))
             {
-                // Null columns leave the property at its default value. When no row is found, an
-                // empty entity is returned, not null.
-                if (!reader.IsDBNull(++i)) o.ID = reader.GetInt32(i);
-                if (!reader.IsDBNull(++i)) o.DBID = reader.GetInt32(i);
-                if (!reader.IsDBNull(++i)) o.TBID = reader.GetInt32(i);
-                if (!reader.IsDBNull(++i)) o.Name = reader.GetString(i);
-                if (!reader.IsDBNull(++i)) o.Nickname = reader.GetString(i);
-                if (!reader.IsDBNull(++i)) o.IsIncluded = reader.GetBoolean(i);
-                if (!reader.IsDBNull(++i)) o.FieldIndex = reader.GetInt32(i);
-                if (!reader.IsDBNull(++i)) o.FieldType = reader.GetString(i);
-                if (!reader.IsDBNull(++i)) o.FieldLen = reader.GetInt32(i);
-                if (!reader.IsDBNull(++i)) o.FieldRemark = reader.GetString(i);
-                if (!reader.IsDBNull(++i)) o.FieldColumnDef = reader.GetString(i);
-                if (!reader.IsDBNull(++i)) o.FieldNullable = reader.GetBoolean(i);
-                if (!reader.IsDBNull(++i)) o.IsPrimaryKey = reader.GetBoolean(i);
-                if (!reader.IsDBNull(++i)) o.Guid = reader.GetGuid(i);
-            }
+                DataFieldEntity o = new DataFieldEntity();
 
-            return o;
+                // i starts at -1 so the first ++i reads column 0.
+                int i = -1;
+                // i is never reset inside the loop. A second matching row would go past the column
+                // count, so this relies on ID matching at most one row.
+                while (reader.Read())
+                {
+                    // Null columns leave the property at its default value. When no row is found, an
+                    // empty entity is returned, not null.
+                    if (!reader.IsDBNull(++i)) o.ID = reader.GetInt32(i);
+                    if (!reader.IsDBNull(++i)) o.DBID = reader.GetInt32(i);
+                    if (!reader.IsDBNull(++i)) o.TBID = reader.GetInt32(i);
+                    if (!reader.IsDBNull(++i)) o.Name = reader.GetString(i);
+                    if (!reader.IsDBNull(++i)) o.Nickname = reader.GetString(i);
+                    if (!reader.IsDBNull(++i)) o.IsIncluded = reader.GetBoolean(i);
+                    if (!reader.IsDBNull(++i)) o.FieldIndex = reader.GetInt32(i);
+                    if (!reader.IsDBNull(++i)) o.FieldType = reader.GetString(i);
+                    if (!reader.IsDBNull(++i)) o.FieldLen = reader.GetInt32(i);
+                    if (!reader.IsDBNull(++i)) o.FieldRemark = reader.GetString(i);
+                    if (!reader.IsDBNull(++i)) o.FieldColumnDef = reader.GetString(i);
+                    if (!reader.IsDBNull(++i)) o.FieldNullable = reader.GetBoolean(i);
+                    if (!reader.IsDBNull(++i)) o.IsPrimaryKey = reader.GetBoolean(i);
+                    if (!reader.IsDBNull(++i)) o.Guid = reader.GetGuid(i);
+                }
+
+                return o;
+            }
         }
         /// <summary>
         /// 提交数据字段修改

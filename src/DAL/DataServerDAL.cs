@@ -51,36 +51,38 @@ namespace DevelopHelper.DAL
 										   new SQLiteParameter("@ID",DbType.Int32)			};
             int i=0;
             parameters[i++].Value=ID;
-            IDataReader dr=DbHelperSQLite.ExecuteReader(CommandType.Text,strSql,parameters);
-            DataServerEntity model=new DataServerEntity();
-            // Fields are read by position, so the order of the null checks must match the SELECT
-            // column order exactly.
-            int index = -1;
-              // If no row matches, a default-constructed entity is returned rather than null.
-              while (dr.Read())
+            using (IDataReader dr = DbHelperSQLite.ExecuteReader(CommandType.Text,strSql,parameters))
             {
+                DataServerEntity model=new DataServerEntity();
+                // Fields are read by position, so the order of the null checks must match the SELECT
+                // column order exactly.
+                int index = -1;
+                  // If no row matches, a default-constructed entity is returned rather than null.
+                  while (dr.Read())
+                {
  
-                // NULL columns are skipped, leaving the entity's default value in place.
-                if (!dr.IsDBNull(++index))
-                    model.ID=dr.GetInt32(index);
-                if (!dr.IsDBNull(++index))
-                    model.SlnID=dr.GetInt32(index);
-                if (!dr.IsDBNull(++index))
-                    model.Name=dr.GetString(index);
-                if (!dr.IsDBNull(++index))
-                    model.UserName=dr.GetString(index);
-                if (!dr.IsDBNull(++index))
-                    model.UserPass=dr.GetString(index);
-                if (!dr.IsDBNull(++index))
-                    model.ServerName=dr.GetString(index);
-                if (!dr.IsDBNull(++index))
-                    model.IsFirstConnection=dr.GetBoolean(index);
-                if (!dr.IsDBNull(++index))
-                    model.IsIncluded=dr.GetBoolean(index);
-                if (!dr.IsDBNull(++index))
-                    model.Guid=dr.GetGuid(index);
+                    // NULL columns are skipped, leaving the entity's default value in place.
+                    if (!dr.IsDBNull(++index))
+                        model.ID=dr.GetInt32(index);
+                    if (!dr.IsDBNull(++index))
+                        model.SlnID=dr.GetInt32(index);
+                    if (!dr.IsDBNull(++index))
+                        model.Name=dr.GetString(index);
+                    if (!dr.IsDBNull(++index))
+                        model.UserName=dr.GetString(index);
+                    if (!dr.IsDBNull(++index))
+                        model.UserPass=dr.GetString(index);
+                    if (!dr.IsDBNull(++index))
+                        model.ServerName=dr.GetString(index);
+                    if (!dr.IsDBNull(++index))
+                        model.IsFirstConnection=dr.GetBoolean(index);
+                    if (!dr.IsDBNull(++index))
+                        model.IsIncluded=dr.GetBoolean(index);
+                    if (!dr.IsDBNull(++index))
+                        model.Guid=dr.GetGuid(index);
+                }
+                return model;
             }
-            return model;
         }
 
         #endregion

@@ -90,22 +90,24 @@ namespace DevelopHelper.DAL
             SQLiteParameter[] parameters = { new SQLiteParameter("@ID", DbType.Int32) };
             int parametersIndex = 0;
             parameters[parametersIndex++].Value = ID;
-            IDataReader dr = DbHelperSQLite.ExecuteReader(CommandType.Text, strSql, parameters);
-            DataTableEntity entity = new DataTableEntity();
-            // Starts at -1 so each ++cIndex walks the SELECT columns in order; reordering the
-            // SELECT list breaks this mapping.
-            int cIndex = -1;
-            // If more than one row matched, later rows would overwrite the earlier values.
-            while (dr.Read())
+            using (IDataReader dr = DbHelperSQLite.ExecuteReader(CommandType.Text, strSql, parameters))
             {
-                if (!dr.IsDBNull(++cIndex)) entity.ID = dr.GetInt32(cIndex);
-                if (!dr.IsDBNull(++cIndex)) entity.DBID = dr.GetInt32(cIndex);
-                if (!dr.IsDBNull(++cIndex)) entity.Name = dr.GetString(cIndex);
-                if (!dr.IsDBNull(++cIndex)) entity.Nickname = dr.GetString(cIndex);
-                if (!dr.IsDBNull(++cIndex)) entity.IsIncluded = dr.GetBoolean(cIndex);
-                if (!dr.IsDBNull(++cIndex)) entity.Guid = dr.GetGuid(cIndex);
+                DataTableEntity entity = new DataTableEntity();
+                // Starts at -1 so each ++cIndex walks the SELECT columns in order; reordering the
+                // SELECT list breaks this mapping.
+                int cIndex = -1;
+                // If more than one row matched, later rows would overwrite the earlier values.
+                while (dr.Read())
+                {
+                    if (!dr.IsDBNull(++cIndex)) entity.ID = dr.GetInt32(cIndex);
+                    if (!dr.IsDBNull(++cIndex)) entity.DBID = dr.GetInt32(cIndex);
+                    if (!dr.IsDBNull(++cIndex)) entity.Name = dr.GetString(cIndex);
+                    if (!dr.IsDBNull(++cIndex)) entity.Nickname = dr.GetString(cIndex);
+                    if (!dr.IsDBNull(++cIndex)) entity.IsIncluded = dr.GetBoolean(cIndex);
+                    if (!dr.IsDBNull(++cIndex)) entity.Guid = dr.GetGuid(cIndex);
+                }
+                return entity;
             }
-            return entity;
         }
         #endregion
 

@@ -81,27 +81,28 @@ namespace DevelopHelper.DAL
 					new SQLiteParameter("@ID", DbType.Int32)};
 			parameters[0].Value = ID;
 
-			IDataReader reader = DbHelperSQLite.ExecuteReader(CommandType.Text, sql, parameters);
-			ProjEntity modelProj = new ProjEntity();
-
-			int index = -1;
-			// If no row matches, an empty ProjEntity with default values is returned, never null.
-			// The reader is not closed here.
-			while (reader.Read())
+			using (IDataReader reader = DbHelperSQLite.ExecuteReader(CommandType.Text, sql, parameters))
 			{
-				// Columns are read by position, so the SELECT list above must keep the order ID,
-				// SlnID, Name, Nickname, Path, IsIncluded, Guid. A NULL column leaves the entity's
-				// default in place.
-				if (!reader.IsDBNull(++index)) modelProj.ID = reader.GetInt32(index);
-				if (!reader.IsDBNull(++index)) modelProj.SlnID = reader.GetInt32(index);
-				if (!reader.IsDBNull(++index)) modelProj.Name = reader.GetString(index);
-				if (!reader.IsDBNull(++index)) modelProj.Nickname = reader.GetString(index);
-				if (!reader.IsDBNull(++index)) modelProj.Path = reader.GetString(index);
-				if (!reader.IsDBNull(++index)) modelProj.IsIncluded = reader.GetBoolean(index);
-				if (!reader.IsDBNull(++index)) modelProj.Guid = reader.GetGuid(index);
-			}
+				ProjEntity modelProj = new ProjEntity();
 
-			return modelProj;
+				int index = -1;
+				// If no row matches, an empty ProjEntity with default values is returned, never null.
+				while (reader.Read())
+				{
+					// Columns are read by position, so the SELECT list above must keep the order ID,
+					// SlnID, Name, Nickname, Path, IsIncluded, Guid. A NULL column leaves the entity's
+					// default in place.
+					if (!reader.IsDBNull(++index)) modelProj.ID = reader.GetInt32(index);
+					if (!reader.IsDBNull(++index)) modelProj.SlnID = reader.GetInt32(index);
+					if (!reader.IsDBNull(++index)) modelProj.Name = reader.GetString(index);
+					if (!reader.IsDBNull(++index)) modelProj.Nickname = reader.GetString(index);
+					if (!reader.IsDBNull(++index)) modelProj.Path = reader.GetString(index);
+					if (!reader.IsDBNull(++index)) modelProj.IsIncluded = reader.GetBoolean(index);
+					if (!reader.IsDBNull(++index)) modelProj.Guid = reader.GetGuid(index);
+				}
+
+				return modelProj;
+			}
 		}
         /// <summary>
         /// 更新Proj对象

@@ -83,25 +83,27 @@ namespace DevelopHelper.DAL {
             int parameter_index = 0;
             parameters[parameter_index++].Value = ID;           
 
-            IDataReader dr = HyLis.DBUtility.DbHelperSQLite.ExecuteReader(CommandType.Text, strSql, parameters);
-            SolutionEntity solutionEntity = new SolutionEntity();
-            // The index starts at -1 so that each pre-increment lands on columns 0 to 4 in SELECT
-            // order.
-            int reader_index = -1;
-            // The index is not reset inside the loop, so this mapping only holds for a single row,
-            // which the ID filter gives. With no matching row, a blank entity with default values
-            // is returned, not null.
-            while (dr.Read())
+            using (IDataReader dr = HyLis.DBUtility.DbHelperSQLite.ExecuteReader(CommandType.Text, strSql, parameters))
             {
-                if (!dr.IsDBNull(++reader_index)) solutionEntity.ID = dr.GetInt32(reader_index);
-                if (!dr.IsDBNull(++reader_index)) solutionEntity.Name = dr.GetString(reader_index);
-                if (!dr.IsDBNull(++reader_index)) solutionEntity.Nickname = dr.GetString(reader_index);
-                // GetBoolean and GetGuid need the stored values to be in a form the provider can
-                // convert, or they throw.
-                if (!dr.IsDBNull(++reader_index)) solutionEntity.IsIncluded = dr.GetBoolean(reader_index);
-                if (!dr.IsDBNull(++reader_index)) solutionEntity.Guid = dr.GetGuid(reader_index);
+                SolutionEntity solutionEntity = new SolutionEntity();
+                // The index starts at -1 so that each pre-increment lands on columns 0 to 4 in SELECT
+                // order.
+                int reader_index = -1;
+                // The index is not reset inside the loop, so this mapping only holds for a single row,
+                // which the ID filter gives. With no matching row, a blank entity with default values
+                // is returned, not null.
+                while (dr.Read())
+                {
+                    if (!dr.IsDBNull(++reader_index)) solutionEntity.ID = dr.GetInt32(reader_index);
+                    if (!dr.IsDBNull(++reader_index)) solutionEntity.Name = dr.GetString(reader_index);
+                    if (!dr.IsDBNull(++reader_index)) solutionEntity.Nickname = dr.GetString(reader_index);
+                    // GetBoolean and GetGuid need the stored values to be in a form the provider can
+                    // convert, or they throw.
+                    if (!dr.IsDBNull(++reader_index)) solutionEntity.IsIncluded = dr.GetBoolean(reader_index);
+                    if (!dr.IsDBNull(++reader_index)) solutionEntity.Guid = dr.GetGuid(reader_index);
+                }
+                return solutionEntity;
             }
-            return solutionEntity;
         }
         #region  执行简单SQL语句
         /// <summary>

@@ -63,9 +63,8 @@ namespace DevelopHelper.DAL
             SQLiteParameter[] parameters = {
 										   new SQLiteParameter("@ID",DbType.String)			};
             parameters[0].Value = ID;
-            // GetSingle's result is converted with ToString with no null check, so an ID with no
-            // row throws here.
-            return DbHelperSQLite.GetSingle(CommandType.Text, strSql, parameters).ToString();
+            // An ID with no row, or a NULL Text, gives an empty string.
+            return Convert.ToString(DbHelperSQLite.GetSingle(CommandType.Text, strSql, parameters));
         }
 
         public bool Update(string text, string ID)
@@ -105,39 +104,41 @@ namespace DevelopHelper.DAL
 										   new SQLiteParameter("@ID",DbType.Int32)			};
             int i = 0;
             parameters[i++].Value = ID;
-            IDataReader dr=DbHelperSQLite.ExecuteReader(CommandType.Text,strSql,parameters);
-            TemplateEntity model=new TemplateEntity();
-            // Fields are read by position, so the order of the null checks must match the SELECT
-            // column order exactly.
-            int index = -1;
-            // If no row matches, a default-constructed entity is returned rather than null;
-            // callers cannot tell a miss from a blank row by the return value alone.
-            while (dr.Read())
+            using (IDataReader dr = DbHelperSQLite.ExecuteReader(CommandType.Text,strSql,parameters))
             {
+                TemplateEntity model=new TemplateEntity();
+                // Fields are read by position, so the order of the null checks must match the SELECT
+                // column order exactly.
+                int index = -1;
+                // If no row matches, a default-constructed entity is returned rather than null;
+                // callers cannot tell a miss from a blank row by the return value alone.
+                while (dr.Read())
+                {
  
-                // NULL columns are skipped, leaving the entity's default value in place.
-                if (!dr.IsDBNull(++index))
-                    model.ID = dr.GetInt32(index);
-                if (!dr.IsDBNull(++index))
-                    model.ProjID = dr.GetInt32(index);
-                if (!dr.IsDBNull(++index))
-                    model.Name = dr.GetString(index);
-                if (!dr.IsDBNull(++index))
-                    model.Nickname = dr.GetString(index);
-                if (!dr.IsDBNull(++index))
-                    model.Text = dr.GetString(index);
-                if (!dr.IsDBNull(++index))
-                    model.FilePath = dr.GetString(index);
-                if (!dr.IsDBNull(++index))
-                    model.IsIncluded = dr.GetBoolean(index);
-                if (!dr.IsDBNull(++index))
-                    model.IsCreateOnce = dr.GetBoolean(index);
-                if (!dr.IsDBNull(++index))
-                    model.Extension = dr.GetString(index);
-                if (!dr.IsDBNull(++index))
-                    model.Guid = dr.GetGuid(index);
+                    // NULL columns are skipped, leaving the entity's default value in place.
+                    if (!dr.IsDBNull(++index))
+                        model.ID = dr.GetInt32(index);
+                    if (!dr.IsDBNull(++index))
+                        model.ProjID = dr.GetInt32(index);
+                    if (!dr.IsDBNull(++index))
+                        model.Name = dr.GetString(index);
+                    if (!dr.IsDBNull(++index))
+                        model.Nickname = dr.GetString(index);
+                    if (!dr.IsDBNull(++index))
+                        model.Text = dr.GetString(index);
+                    if (!dr.IsDBNull(++index))
+                        model.FilePath = dr.GetString(index);
+                    if (!dr.IsDBNull(++index))
+                        model.IsIncluded = dr.GetBoolean(index);
+                    if (!dr.IsDBNull(++index))
+                        model.IsCreateOnce = dr.GetBoolean(index);
+                    if (!dr.IsDBNull(++index))
+                        model.Extension = dr.GetString(index);
+                    if (!dr.IsDBNull(++index))
+                        model.Guid = dr.GetGuid(index);
+                }
+                return model;
             }
-            return model;
         }
 
         #endregion

@@ -54,14 +54,18 @@ namespace DevelopHelper.Tests
         [Fact]
         public void ServerStrategiesBuildStringsJoinHelpersAndFailOnClosedLocalPort()
         {
+            TestStore.Open();
             foreach (string name in new[] { "SQL Server2005", "SQL Server2000", "unknown" })
             {
                 CodeBuilderContext context = new CodeBuilderContext(name);
                 string connectionString = context.BuildConnectionString("127.0.0.1,1", "sa", "pw");
                 Assert.Equal("server=127.0.0.1,1;uid=sa;pwd=pw", connectionString);
                 Assert.False(context.ConnectionTest(connectionString + ";Connect Timeout=1;Application Name=" + name));
+                Assert.False(context.ConnectionTest("malformed"));
                 context.SetConnectionString(connectionString);
                 Assert.Equal(connectionString, DbHelperSQL.connectionString);
+                context.SetConnectionString(connectionString + ";Connect Timeout=1");
+                Assert.Throws<System.Data.SqlClient.SqlException>(() => context.Query("SELECT 1"));
             }
             Assert.True(new CodeBuilderContext("SQL Server2005").CanSetDescription());
 
@@ -184,6 +188,7 @@ namespace DevelopHelper.Tests
             Assert.True(TemplateDAL.Singleton.Update("class A2", a.ToString()));
             Assert.Equal("class A2", TemplateDAL.Singleton.TemplateText(a.ToString()));
             Assert.Equal("", TemplateDAL.Singleton.GetModel(a).Text);
+            Assert.Equal("", TemplateDAL.Singleton.TemplateText("999"));
 
             DataSet detail = TemplateDAL.Singleton.SelectBySlnID(a + "," + b + ",");
             Assert.Equal(new[] { a.ToString(), b.ToString() }, Column(detail, "TempID"));

@@ -18,5 +18,23 @@ namespace DevelopHelper.Tests
             Assert.Equal("b", m.Name);
             Assert.True(m.IsIncluded);
         }
+
+        [Fact]
+        public void GetModelClosesItsConnection()
+        {
+            TestStore.Open();
+            int before = System.IO.Directory.GetFiles("/proc/self/fd").Length;
+            for (int round = 0; round < 3; round++)
+            {
+                SolutionDAL.Singleton.GetModel(1);
+                ProjDAL.Singleton.GetModel(1);
+                TemplateDAL.Singleton.GetModel(1);
+                DataServerDAL.Singleton.GetModel(1);
+                DataBaseDAL.Singleton.GetModel(1);
+                DataTableDAL.Singleton.GetModel(1);
+                DataFieldDAL.Singleton.GetModel(1);
+            }
+            Assert.InRange(System.IO.Directory.GetFiles("/proc/self/fd").Length, 0, before + 2);
+        }
     }
 }
