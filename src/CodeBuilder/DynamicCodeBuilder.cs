@@ -266,9 +266,9 @@ namespace DevelopHelper.CodeBuilder
                         // CodeText. A '$' that does not open a ${...} closed on the same line is
                         // kept as text.
                         int si = ss.IndexOf("${");
-                        if (si > 0 && ss.IndexOf('}', si) > 0)
+                        int ei = si > 0 ? ss.IndexOf('}', si) : -1;
+                        if (ei > 0)
                         {
-                            int ei = ss.IndexOf('}', si);
                             int length = ei - si + 1;
                             string aastr = ss.Substring(si, length);
                             string bbstr = "\"+" + aastr.Substring(2, length - 3) + "+\"";
