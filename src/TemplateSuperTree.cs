@@ -189,7 +189,7 @@ namespace DevelopHelper
             {
                 TemplateEntity model = templateDal.GetModel(id);
                 // GetModel leaves out the body, and Update writes it, so it is read here to keep it.
-                foreach (DataRow row in templateDal.Select(model).Tables[0].Rows) model.Text = row["Text"] as string;
+                model.Text = templateDal.TemplateText(treeItem.SelectedNode.Name);
                 SaveBase<TemplateEntity, TemplateDAL> sentity = new SaveBase<TemplateEntity, TemplateDAL>(model, templateDal);
                 OpenChangeForm("修改-代码模板", sentity);
             }
