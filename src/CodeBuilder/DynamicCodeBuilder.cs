@@ -61,6 +61,7 @@ namespace DevelopHelper.CodeBuilder
             // Every call compiles and loads a new assembly, and in-memory assemblies stay loaded
             // for the life of the process.
             CompilerResults cr = objCsharpCodePrivoder.CompileAssemblyFromSource(objCompilerParameters,code);
+            objCsharpCodePrivoder.Dispose();
 
             string msg = "";
             // Compile errors are returned as the result text, so the caller cannot tell errors
