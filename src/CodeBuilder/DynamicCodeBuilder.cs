@@ -148,9 +148,9 @@ namespace DevelopHelper.CodeBuilder
             sb.AppendLine("string IsNull = dr[\"IsNull\"].ToString();");
             sb.AppendLine("string Description = dr[\"Description\"].ToString();");
             sb.AppendLine("string PascalName = GetPascalFieldName(ColumnName);");
-            // Throws on an empty column name, because Substring(0, 1) needs at least one
-            // character.
-            sb.AppendLine("string CamelName = PascalName.Substring(0, 1).ToLower() + PascalName.Substring(1);");
+            // An empty Pascal name, as from an empty column name or one of only underscores, stays
+            // empty.
+            sb.AppendLine("string CamelName = PascalName == \"\" ? \"\" : PascalName.Substring(0, 1).ToLower() + PascalName.Substring(1);");
             sb.AppendLine("string CsDataType = DbTypeToCS(DataType);");
             sb.AppendLine(Middle);
             sb.AppendLine("rowCount++;");

@@ -29,6 +29,7 @@ namespace DevelopHelper.CodeBuilder {
             cp.GenerateInMemory = true;
 
             CompilerResults cr = csp.CompileAssemblyFromSource(cp, new string[] { templateText });
+            csp.Dispose();
             errorsMsg = "";
             if (cr.Errors.HasErrors) {
                 errorsMsg = "编译错误：";

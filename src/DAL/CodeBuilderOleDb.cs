@@ -222,6 +222,8 @@ namespace DevelopHelper.DAL {
                 // Quotes are doubled so that a column name containing an apostrophe still forms a
                 // valid Select filter.
                 foreach (DataRow dataRow1 in columnList.Select("ColumnName='" + ColName.Replace("'", "''") + "'")) {
+                    // The column's own ordinal, not its position within the key.
+                    dataRow["ColumnID"] = dataRow1["ColumnID"];
                     dataRow["ColumnName"] = ColName;
                     dataRow["Description"] = dataRow1["Description"];
                     dataRow["DataType"] = dataRow1["DataType"];
