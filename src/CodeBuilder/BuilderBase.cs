@@ -14,18 +14,16 @@ namespace DevelopHelper.CodeBuilder
 
         public static string GetPascalFieldName(string columnName)
         {
-            string strfield = columnName;
-
-            string[] temp = strfield.Split('_');
+            string[] parts = columnName.Split('_');
             string fieldname = "";
-            for (int i = 0; i < temp.Length; i++)
+            for (int i = 0; i < parts.Length; i++)
             {
                 // Every part after the first letter is lowered, so "USER_ID" gives "UserId" and
                 // "userName" gives "Username". An empty part, such as from a double or trailing
                 // "_", is skipped.
-                if (temp[i] == "") continue;
-                temp[i] = temp[i].Substring(0, 1).ToUpper() + temp[i].Substring(1).ToLower();
-                fieldname += temp[i];
+                if (parts[i] == "") continue;
+                parts[i] = parts[i].Substring(0, 1).ToUpper() + parts[i].Substring(1).ToLower();
+                fieldname += parts[i];
             }
 
             return fieldname;

@@ -50,7 +50,7 @@ namespace DevelopHelper.CodeBuilder
         /// <returns></returns>
         public string GetDynamicCode(DevelopHelper.Model.CodeBuilderEntity model, string Head, string Middle, string Tail)
         {
-            CSharpCodeProvider objCsharpCodePrivoder = new CSharpCodeProvider();
+            CSharpCodeProvider objCSharpCodeProvider = new CSharpCodeProvider();
             CompilerParameters objCompilerParameters = new CompilerParameters();
             objCompilerParameters.ReferencedAssemblies.Add("System.dll");
             objCompilerParameters.ReferencedAssemblies.Add("System.Data.dll");
@@ -60,8 +60,8 @@ namespace DevelopHelper.CodeBuilder
             string code = GenerateCode(Head, Middle, Tail);
             // Every call compiles and loads a new assembly, and in-memory assemblies stay loaded
             // for the life of the process.
-            CompilerResults cr = objCsharpCodePrivoder.CompileAssemblyFromSource(objCompilerParameters,code);
-            objCsharpCodePrivoder.Dispose();
+            CompilerResults cr = objCSharpCodeProvider.CompileAssemblyFromSource(objCompilerParameters,code);
+            objCSharpCodeProvider.Dispose();
 
             string msg = "";
             // Compile errors are returned as the result text, so the caller cannot tell errors
@@ -80,8 +80,8 @@ namespace DevelopHelper.CodeBuilder
                 Assembly objAssembly = cr.CompiledAssembly;
                 // The type and method names must match what GenerateCode writes, or this lookup
                 // returns null.
-                object objHelloWorld = objAssembly.CreateInstance("DevelopHelper.DynamicCodeBuilder");
-                MethodInfo objMI = objHelloWorld.GetType().GetMethod("OutPut");
+                object objInstance = objAssembly.CreateInstance("DevelopHelper.DynamicCodeBuilder");
+                MethodInfo objMI = objInstance.GetType().GetMethod("OutPut");
 
                 // An empty table has no ColumnID, ColumnName and similar columns, but the loop
                 // body that reads them never runs, so no error occurs.
@@ -92,7 +92,7 @@ namespace DevelopHelper.CodeBuilder
 
                 // Order must match the OutPut signature built in GenerateCode; Invoke binds by
                 // position, not name.
-                object[] fuckparams = new object[] { 
+                object[] arguments = new object[] { 
 						model.ColumnList, 
 						model.PrimaryKeyList, 
 						model.Company, 
@@ -103,7 +103,7 @@ namespace DevelopHelper.CodeBuilder
 						model.ClassName, 		//大写开头的名称，用为类名
 						model.TableName, 		//实际的表名
 						model.TableDescription}; 
-                return objMI.Invoke(objHelloWorld, fuckparams).ToString();
+                return objMI.Invoke(objInstance, arguments).ToString();
             }
         }
 
@@ -118,9 +118,9 @@ namespace DevelopHelper.CodeBuilder
         {
             // Each section is turned into C# statements before being placed: head once, middle
             // once per column row, tail once after the loop.
-            Head = WarpCode(Head);
-            Middle = WarpCode(Middle);
-            Tail = WarpCode(Tail);
+            Head = WrapCode(Head);
+            Middle = WrapCode(Middle);
+            Tail = WrapCode(Tail);
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("using System;");
             sb.AppendLine("using System.Text;");
@@ -160,18 +160,17 @@ namespace DevelopHelper.CodeBuilder
             sb.AppendLine("}");
             sb.AppendLine("private String GetPascalFieldName(string columnName)");
             sb.AppendLine("{");
-            sb.AppendLine("string aa = columnName;");
-            sb.AppendLine("string[] bb = aa.Split('_');");
-            sb.AppendLine("string temp = \"\";");
-            sb.AppendLine("for (int i = 0; i < bb.Length; i++)");
+            sb.AppendLine("string[] parts = columnName.Split('_');");
+            sb.AppendLine("string fieldName = \"\";");
+            sb.AppendLine("for (int i = 0; i < parts.Length; i++)");
             sb.AppendLine("{");
             // Example: "user_first_name" becomes "UserFirstName"; an empty part, as from "a__b" or
             // a trailing underscore, is skipped.
-            sb.AppendLine("if (bb[i] == \"\") continue;");
-            sb.AppendLine("bb[i] = bb[i].Substring(0, 1).ToUpper() + bb[i].Substring(1).ToLower();");
-            sb.AppendLine("temp += bb[i];");
+            sb.AppendLine("if (parts[i] == \"\") continue;");
+            sb.AppendLine("parts[i] = parts[i].Substring(0, 1).ToUpper() + parts[i].Substring(1).ToLower();");
+            sb.AppendLine("fieldName += parts[i];");
             sb.AppendLine("}");
-            sb.AppendLine("return temp;");
+            sb.AppendLine("return fieldName;");
             sb.AppendLine("}");
 
             sb.AppendLine("public string DbTypeToCS(string dbtype)");
@@ -238,51 +237,51 @@ namespace DevelopHelper.CodeBuilder
         /// Converts one template section to C#: lines starting with "@@" become raw code, all other
         /// lines become CodeText.AppendLine calls.
         /// </summary>
-        private string WarpCode(string text)
+        private string WrapCode(string text)
         {
             if (text == "") return "";
-            string[] Items = text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+            string[] lines = text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
             StringBuilder sb = new StringBuilder();
-            foreach (string s in Items)
+            foreach (string line in lines)
             {
-                string ss = "";
+                string statement = "";
                 // Length must be over 2, so a line of just "@@" is emitted as literal text, not as
                 // empty code.
-                if (s.Length > 2 && s.Substring(0, 2) == "@@")
+                if (line.Length > 2 && line.Substring(0, 2) == "@@")
                 {
-                    ss = s.Substring(2);
-                    sb.AppendLine(ss);
+                    statement = line.Substring(2);
+                    sb.AppendLine(statement);
                     continue;
                 }
                 else
                 {
                     // Only quotes are escaped; backslashes in the template keep their meaning as
                     // C# escapes.
-                    string aa = s.Replace("\"", "\\\"");
-                    ss = "CodeText.AppendLine(\"" + aa + "\");";
+                    string escapedLine = line.Replace("\"", "\\\"");
+                    statement = "CodeText.AppendLine(\"" + escapedLine + "\");";
                     while (true)
                     {
                         // Example: Name ${ClassName} becomes "Name "+ClassName+"" in the emitted
-                        // string. The check is si > 0 because position 0 is always 'C' of
-                        // CodeText. A '$' that does not open a ${...} closed on the same line is
-                        // kept as text.
-                        int si = ss.IndexOf("${");
-                        int ei = si > 0 ? ss.IndexOf('}', si) : -1;
-                        if (ei > 0)
+                        // string. The check is startIndex > 0 because position 0 is always 'C'
+                        // of CodeText. A '$' that does not open a ${...} closed on the same line
+                        // is kept as text.
+                        int startIndex = statement.IndexOf("${");
+                        int endIndex = startIndex > 0 ? statement.IndexOf('}', startIndex) : -1;
+                        if (endIndex > 0)
                         {
-                            int length = ei - si + 1;
-                            string aastr = ss.Substring(si, length);
-                            string bbstr = "\"+" + aastr.Substring(2, length - 3) + "+\"";
+                            int length = endIndex - startIndex + 1;
+                            string placeholder = statement.Substring(startIndex, length);
+                            string concatenation = "\"+" + placeholder.Substring(2, length - 3) + "+\"";
                             // Replace swaps every copy of the same placeholder at once, so
                             // repeated placeholders need only one pass.
-                            ss = ss.Replace(aastr, bbstr);
+                            statement = statement.Replace(placeholder, concatenation);
                         }
                         else
                         {
                             break;
                         }
                     }
-                    sb.AppendLine(ss);
+                    sb.AppendLine(statement);
                     continue;
                 }
             }

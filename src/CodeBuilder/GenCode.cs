@@ -17,7 +17,7 @@ namespace DevelopHelper.CodeBuilder {
                 return "";
             }
 
-            string sBuilder = "";
+            string generatedCode = "";
             Microsoft.CSharp.CSharpCodeProvider csp = new Microsoft.CSharp.CSharpCodeProvider();
             System.CodeDom.Compiler.CompilerParameters cp = new CompilerParameters();
 
@@ -53,13 +53,13 @@ namespace DevelopHelper.CodeBuilder {
                 if (model.ColumnList == null) model.ColumnList = new DataTable(); else model.ColumnList.AcceptChanges();
                 if (model.PrimaryKeyList == null) model.PrimaryKeyList = new DataTable(); else model.PrimaryKeyList.AcceptChanges();
 
-                sBuilder = objMI.Invoke(objInstance, new object[] {
+                generatedCode = objMI.Invoke(objInstance, new object[] {
                     model.ColumnList, model.PrimaryKeyList, model.Company, model.Project, model.Author,
                     model.YearCreated, model.DateCreated, model.ClassName, model.TableName, model.TableDescription
                 }).ToString();
             }
 
-            return sBuilder;
+            return generatedCode;
         }
     }
 }
