@@ -17,27 +17,26 @@ namespace DevelopHelper.DAL
         /// </summary>
         public CodeBuilderContext(string dbType)
         {
-            string str = dbType;
-            if (str != null)
+            if (dbType != null)
             {
-                if (!(str == "SQL Server2005"))
+                if (dbType != "SQL Server2005")
                 {
-                    if (str == "SQL Server2000")
+                    if (dbType == "SQL Server2000")
                     {
                         this.strategy = new CodeBuilderSql2000();
                         return;
                     }
-                    if (str == "Oracle")
+                    if (dbType == "Oracle")
                     {
                         this.strategy = new CodeBuilderOracle();
                         return;
                     }
-                    if (str == "OleDb")
+                    if (dbType == "OleDb")
                     {
                         this.strategy = new CodeBuilderOleDb();
                         return;
                     }
-                    if (str == "SQLite")
+                    if (dbType == "SQLite")
                     {
                         this.strategy = new CodeBuilderSQLite();
                         return;
@@ -111,7 +110,7 @@ namespace DevelopHelper.DAL
             return this.strategy.Query(strSql);
         }
 
-        public DataSet Queue(string strSql, string tableName)
+        public DataSet Query(string strSql, string tableName)
         {
             DataSet dataSet = new DataSet();
             SqlConnection selectConnection = new SqlConnection(DbHelperSQL.connectionString);

@@ -196,7 +196,6 @@ namespace DevelopHelper.DAL {
             dataTable.Columns.Add("DefaultValue");
             dataTable.Columns.Add("IsPrimaryKey");
 
-            int i = 0;
             String tName;
             String KeyType;
             String ColName;
@@ -234,7 +233,6 @@ namespace DevelopHelper.DAL {
                 }
                 // If no column matches, the row is still added, holding only the ColumnID.
                 dataTable.Rows.Add(dataRow);
-                i++;
             }
 
             return dataTable;

@@ -115,7 +115,7 @@ namespace DevelopHelper.DAL
             // alias is an empty placeholder column, which keeps the result shape the same as other
             // back ends.
             string strSql = "select name as TableName,type,'' as alias from sqlite_master where type='table' order by name";
-            return DbHelperSQLite.Query(strSql.ToString());
+            return DbHelperSQLite.Query(strSql);
 
         }
 
