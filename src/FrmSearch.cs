@@ -31,18 +31,17 @@ namespace DevelopHelper
 
             DataTable table = new DataTable();
             table.Columns.Add("name");
-            string[] array = GetSearchText();
-            foreach (string str in array)
+            foreach (string line in GetSearchText())
             {
                 // Blank and whitespace-only entries, including the one left by a trailing line
                 // break, are skipped and never shown as rows.
-                if (string.IsNullOrEmpty(str.Trim()))
+                if (string.IsNullOrEmpty(line.Trim()))
                 {
                     continue;
                 }
 
                 DataRow row = table.NewRow();
-                row["name"] = str.Trim();
+                row["name"] = line.Trim();
                 table.Rows.Add(row);
             }
             this.dtCombMain = table;
@@ -59,17 +58,16 @@ namespace DevelopHelper
         }
          private string[] GetSearchText()
         {
-            string str = Application.StartupPath + @"\SearchText.txt";
-            string str2 = "";
-            if (File.Exists(str))
+            string searchTextFile = Application.StartupPath + @"\SearchText.txt";
+            string searchText = "";
+            if (File.Exists(searchTextFile))
             {
-                str2 = FileHelper.FileToString(str);
+                searchText = FileHelper.FileToString(searchTextFile);
             }
             // Lines are turned into '|' separators so that both line breaks and '|' split entries;
             // "a\r\nb|c" gives a, b and c.
-            str2 = str2.Replace("\r\n", "|");
-            string[] strArray = str2.Split(new char[] { '|' });
-            return strArray;
+            searchText = searchText.Replace("\r\n", "|");
+            return searchText.Split(new char[] { '|' });
         }
 
         private void txtSearch_TextChanged(object sender, EventArgs e)
@@ -178,75 +176,75 @@ namespace DevelopHelper
             this.pnlTop.SuspendLayout();
             this.pnlMiddle.SuspendLayout();
             ((ISupportInitialize) this.dgvComb).BeginInit();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.pnlTop.Controls.Add(this.txtSearch);
             this.pnlTop.Dock = DockStyle.Top;
             this.pnlTop.Location = new Point(0, 0);
             this.pnlTop.Name = "pnlTop";
-            this.pnlTop.Size = new Size(0xf5, 0x1a);
+            this.pnlTop.Size = new Size(245, 26);
             this.pnlTop.TabIndex = 0;
             this.txtSearch.Border.Class = "TextBoxBorder";
             this.txtSearch.Dock = DockStyle.Fill;
-            this.txtSearch.Font = new Font("宋体", 10f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            this.txtSearch.Font = new Font("宋体", 10f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             this.txtSearch.Location = new Point(0, 0);
             this.txtSearch.Name = "txtSearch";
-            this.txtSearch.Size = new Size(0xf5, 0x17);
+            this.txtSearch.Size = new Size(245, 23);
             this.txtSearch.TabIndex = 0;
             this.txtSearch.TextChanged += new EventHandler(this.txtSearch_TextChanged);
             this.pnlMiddle.Controls.Add(this.dgvComb);
             this.pnlMiddle.Dock = DockStyle.Fill;
-            this.pnlMiddle.Location = new Point(0, 0x1a);
+            this.pnlMiddle.Location = new Point(0, 26);
             this.pnlMiddle.Name = "pnlMiddle";
-            this.pnlMiddle.Size = new Size(0xf5, 0xed);
+            this.pnlMiddle.Size = new Size(245, 237);
             this.pnlMiddle.TabIndex = 1;
             this.dgvComb.AllowUserToAddRows = false;
             this.dgvComb.AllowUserToDeleteRows = false;
             this.dgvComb.AllowUserToResizeColumns = false;
             this.dgvComb.AllowUserToResizeRows = false;
             this.dgvComb.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            this.dgvComb.BackgroundColor = Color.FromArgb(0xc2, 0xd9, 0xf7);
+            this.dgvComb.BackgroundColor = Color.FromArgb(194, 217, 247);
             this.dgvComb.BorderStyle = BorderStyle.Fixed3D;
             this.dgvComb.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvComb.ColumnHeadersVisible = false;
             style.Alignment = DataGridViewContentAlignment.MiddleLeft;
             style.BackColor = SystemColors.Window;
-            style.Font = new Font("宋体", 10f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            style.Font = new Font("宋体", 10f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             style.ForeColor = SystemColors.ControlText;
             style.SelectionBackColor = SystemColors.Highlight;
             style.SelectionForeColor = SystemColors.ControlText;
             style.WrapMode = DataGridViewTriState.False;
             this.dgvComb.DefaultCellStyle = style;
             this.dgvComb.Dock = DockStyle.Fill;
-            this.dgvComb.GridColor = Color.FromArgb(0xd0, 0xd7, 0xe5);
+            this.dgvComb.GridColor = Color.FromArgb(208, 215, 229);
             this.dgvComb.Location = new Point(0, 0);
             this.dgvComb.MultiSelect = false;
             this.dgvComb.Name = "dgvComb";
             this.dgvComb.ReadOnly = true;
             this.dgvComb.RowHeadersVisible = false;
-            this.dgvComb.RowTemplate.Height = 0x17;
+            this.dgvComb.RowTemplate.Height = 23;
             this.dgvComb.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.dgvComb.Size = new Size(0xf5, 0xed);
+            this.dgvComb.Size = new Size(245, 237);
             this.dgvComb.TabIndex = 8;
             this.dgvComb.MouseDoubleClick += new MouseEventHandler(this.dgvComb_MouseDoubleClick);
-            base.AutoScaleDimensions = new SizeF(6f, 12f);
-            base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0xf5, 0x107);
-            base.Controls.Add(this.pnlMiddle);
-            base.Controls.Add(this.pnlTop);
-            base.FormBorderStyle = FormBorderStyle.None;
-            base.KeyPreview = true;
-            base.Name = "FrmSearch";
-            base.ShowIcon = false;
-            base.ShowInTaskbar = false;
-            base.StartPosition = FormStartPosition.Manual;
+            this.AutoScaleDimensions = new SizeF(6f, 12f);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(245, 263);
+            this.Controls.Add(this.pnlMiddle);
+            this.Controls.Add(this.pnlTop);
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.KeyPreview = true;
+            this.Name = "FrmSearch";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.Manual;
             this.Text = "FrmSearch";
-            base.Deactivate += new EventHandler(this.FrmSearch_Deactivate);
-            base.Activated += new EventHandler(this.FrmSearch_Activated);
-            base.KeyDown += new KeyEventHandler(this.FrmSearch_KeyDown);
+            this.Deactivate += new EventHandler(this.FrmSearch_Deactivate);
+            this.Activated += new EventHandler(this.FrmSearch_Activated);
+            this.KeyDown += new KeyEventHandler(this.FrmSearch_KeyDown);
             this.pnlTop.ResumeLayout(false);
             this.pnlMiddle.ResumeLayout(false);
             ((ISupportInitialize) this.dgvComb).EndInit();
-            base.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
 
         protected override void Dispose(bool disposing)
