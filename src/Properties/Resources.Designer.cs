@@ -35,8 +35,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("btnConnect1", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("btnConnect1", resourceCulture);
             }
         }
 
@@ -44,8 +43,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("btnUnConnect1", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("btnUnConnect1", resourceCulture);
             }
         }
 
@@ -53,8 +51,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("cshp", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("cshp", resourceCulture);
             }
         }
 
@@ -62,8 +59,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("cy", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("cy", resourceCulture);
             }
         }
 
@@ -71,8 +67,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("cz", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("cz", resourceCulture);
             }
         }
 
@@ -80,8 +75,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("db1", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("db1", resourceCulture);
             }
         }
 
@@ -89,8 +83,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("Developer_Icons_0111", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("Developer_Icons_0111", resourceCulture);
             }
         }
 
@@ -98,8 +91,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("each", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("each", resourceCulture);
             }
         }
 
@@ -107,8 +99,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("error", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("error", resourceCulture);
             }
         }
 
@@ -116,8 +107,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("field1", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("field1", resourceCulture);
             }
         }
 
@@ -125,8 +115,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("info", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("info", resourceCulture);
             }
         }
 
@@ -134,8 +123,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("menu_build_project", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("menu_build_project", resourceCulture);
             }
         }
 
@@ -143,8 +131,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("menu_build_solution", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("menu_build_solution", resourceCulture);
             }
         }
 
@@ -152,8 +139,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("menu_cancel_checkout", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("menu_cancel_checkout", resourceCulture);
             }
         }
 
@@ -161,8 +147,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("menu_check_in", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("menu_check_in", resourceCulture);
             }
         }
 
@@ -170,8 +155,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("menu_check_out", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("menu_check_out", resourceCulture);
             }
         }
 
@@ -179,8 +163,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("menu_design", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("menu_design", resourceCulture);
             }
         }
 
@@ -188,8 +171,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("menu_property", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("menu_property", resourceCulture);
             }
         }
 
@@ -197,8 +179,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("menu_save", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("menu_save", resourceCulture);
             }
         }
 
@@ -206,8 +187,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("menu_save1", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("menu_save1", resourceCulture);
             }
         }
 
@@ -215,8 +195,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("menu_source", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("menu_source", resourceCulture);
             }
         }
 
@@ -224,8 +203,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("primarykey1", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("primarykey1", resourceCulture);
             }
         }
 
@@ -233,8 +211,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("property1", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("property1", resourceCulture);
             }
         }
 
@@ -242,8 +219,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("refresh1", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("refresh1", resourceCulture);
             }
         }
 
@@ -251,8 +227,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("save_all", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("save_all", resourceCulture);
             }
         }
 
@@ -260,8 +235,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("table1", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("table1", resourceCulture);
             }
         }
 
@@ -269,8 +243,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("template_solutio_1", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("template_solutio_1", resourceCulture);
             }
         }
 
@@ -278,8 +251,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("template_solutio_2", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("template_solutio_2", resourceCulture);
             }
         }
 
@@ -287,8 +259,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("template_solutio_3", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("template_solutio_3", resourceCulture);
             }
         }
 
@@ -296,8 +267,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("template_solutio_4", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("template_solutio_4", resourceCulture);
             }
         }
 
@@ -305,8 +275,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("template_solutio_5", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("template_solutio_5", resourceCulture);
             }
         }
 
@@ -314,8 +283,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("template_solutio_6", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("template_solutio_6", resourceCulture);
             }
         }
 
@@ -323,8 +291,7 @@ namespace DevelopHelper.Properties
         {
             get
             {
-                object objectValue = RuntimeHelpers.GetObjectValue(ResourceManager.GetObject("warning", resourceCulture));
-                return (Bitmap) RuntimeHelpers.GetObjectValue(objectValue);
+                return (Bitmap) ResourceManager.GetObject("warning", resourceCulture);
             }
         }
 
@@ -335,8 +302,7 @@ namespace DevelopHelper.Properties
             {
                 if (object.ReferenceEquals(resourceMan, null))
                 {
-                    System.Resources.ResourceManager manager = new System.Resources.ResourceManager("DevelopHelper.Properties.Resources", typeof(Resources).Assembly);
-                    resourceMan = manager;
+                    resourceMan = new System.Resources.ResourceManager("DevelopHelper.Properties.Resources", typeof(Resources).Assembly);
                 }
                 return resourceMan;
             }
