@@ -22,6 +22,6 @@ namespace DevelopHelper
         /// <summary>
         /// 程序说明
         /// </summary>
-        public String ProgramDesciption;
+        public String ProgramDescription;
     }
 }

@@ -15,7 +15,7 @@ namespace DevelopHelper
         /// Never overwrites an existing file. An existing file with a different root element is
         /// kept as it is.
         /// </summary>
-        public void CreatXmlFile(string strStartElement)
+        public void CreateXmlFile(string strStartElement)
         {
             if (File.Exists(FileName))
                 return;
@@ -65,7 +65,7 @@ namespace DevelopHelper
                     int iCount = xmlElement.ChildNodes.Count;
 
                     // Each Program needs at least four children in order No, Name, Path,
-                    // Desciption. Fewer children throws IndexOutOfRange.
+                    // Description. Fewer children throws IndexOutOfRange.
                     string[] strArray = new string[iCount];
                     for (int j = 0; j < iCount; j++)
                     {
@@ -74,7 +74,7 @@ namespace DevelopHelper
                     myParam[i].ProgramNo = strArray[0];
                     myParam[i].ProgramName = strArray[1];
                     myParam[i].ProgramPath = strArray[2];
-                    myParam[i].ProgramDesciption = strArray[3];
+                    myParam[i].ProgramDescription = strArray[3];
                 }
             }
             // Returns the number of all children, including non-Program nodes and comments, not
@@ -111,7 +111,7 @@ namespace DevelopHelper
                     param.ProgramNo = strArray[0];
                     param.ProgramName = strArray[1];
                     param.ProgramPath = strArray[2];
-                    param.ProgramDesciption = strArray[3];
+                    param.ProgramDescription = strArray[3];
                     myParam.Add(param);
                 }
             }
@@ -122,11 +122,11 @@ namespace DevelopHelper
             try
             {
                 XmlNode nodeTemp = null;
-                XmlDocument p_XmlDocument = new XmlDocument();
-                p_XmlDocument.XmlResolver = null;
-                p_XmlDocument.Load(FileName);
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.XmlResolver = null;
+                xmlDoc.Load(FileName);
                 int iElementCount = 0;
-                XmlElement xmlEleRoot = p_XmlDocument.DocumentElement;
+                XmlElement xmlEleRoot = xmlDoc.DocumentElement;
                 XmlNode xmlNodeParam = xmlEleRoot.SelectSingleNode("ProgramParam");//选择某根节点下的Param的所有子节点
                 iElementCount = xmlNodeParam.ChildNodes.Count;
                 for (int i = 0; i < iElementCount; i++)
@@ -146,7 +146,7 @@ namespace DevelopHelper
                 }
                 // The file is rewritten even when no program matched. Any exception, such as a
                 // missing ProgramParam, returns false.
-                WriteXmlFile(p_XmlDocument);
+                WriteXmlFile(xmlDoc);
                 return true;
             }
             catch
@@ -158,7 +158,7 @@ namespace DevelopHelper
         {
             try
             {
-                this.CreatXmlFile("Param");//创建XML 文件
+                this.CreateXmlFile("Param");//创建XML 文件
                 XmlDocument instrumentXmlDoc = new XmlDocument();
                 instrumentXmlDoc.XmlResolver = null;
                 instrumentXmlDoc.Load(FileName);
@@ -174,34 +174,34 @@ namespace DevelopHelper
                 return false;
             } 
         }
-        public bool InstumentParamToXml(ProgramParam[] myParam, int iCount)
+        public bool ProgramParamToXml(ProgramParam[] myParam, int iCount)
         {
             try
             {
                 // Every call appends records and never replaces existing ones. Saving the same
                 // array twice duplicates each program.
-                this.CreatXmlFile("Param");//创建XML 文件
-                XmlDocument instrumentXmlDoc = new XmlDocument();
-                instrumentXmlDoc.XmlResolver = null;
-                instrumentXmlDoc.Load(FileName);
-                XmlElement instrumentElement = instrumentXmlDoc.CreateElement("ProgramParam");
-                XmlElement xmlEleRoot = instrumentXmlDoc.DocumentElement;//获取某个根节点
+                this.CreateXmlFile("Param");//创建XML 文件
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.XmlResolver = null;
+                xmlDoc.Load(FileName);
+                XmlElement programParamElement = xmlDoc.CreateElement("ProgramParam");
+                XmlElement xmlEleRoot = xmlDoc.DocumentElement;//获取某个根节点
                 XmlNode xmlNodeParam = xmlEleRoot.SelectSingleNode("ProgramParam");//选择某根节点下的Param的所有子节点
 
                 for (int i = 0; i < iCount; i++)
                 {
-                    XmlElement ProgramElement = instrumentXmlDoc.CreateElement("Program");
-                    XmlElement ProgramNoXML = instrumentXmlDoc.CreateElement("ProgramNo");
+                    XmlElement ProgramElement = xmlDoc.CreateElement("Program");
+                    XmlElement ProgramNoXML = xmlDoc.CreateElement("ProgramNo");
                     ProgramNoXML.InnerText = myParam[i].ProgramNo;
 
-                    XmlElement ProgramNameXML = instrumentXmlDoc.CreateElement("ProgramName");
+                    XmlElement ProgramNameXML = xmlDoc.CreateElement("ProgramName");
                     ProgramNameXML.InnerText = myParam[i].ProgramName;
 
-                    XmlElement ProgramPathXML = instrumentXmlDoc.CreateElement("ProgramPath");
+                    XmlElement ProgramPathXML = xmlDoc.CreateElement("ProgramPath");
                     ProgramPathXML.InnerText = myParam[i].ProgramPath;
 
-                    XmlElement ProgramDescriptionXML = instrumentXmlDoc.CreateElement("ProgramDesciption");
-                    ProgramDescriptionXML.InnerText = myParam[i].ProgramDesciption;
+                    XmlElement ProgramDescriptionXML = xmlDoc.CreateElement("ProgramDesciption");
+                    ProgramDescriptionXML.InnerText = myParam[i].ProgramDescription;
 
 
                     ProgramElement.AppendChild(ProgramNoXML);
@@ -211,12 +211,12 @@ namespace DevelopHelper
 
                     // Each element is first attached to the root. The following AppendChild moves
                     // it, because a node has only one parent.
-                    instrumentXmlDoc.DocumentElement.AppendChild(ProgramElement);
+                    xmlDoc.DocumentElement.AppendChild(ProgramElement);
 
 
                     if (xmlNodeParam == null)
                     {
-                        instrumentElement.AppendChild(ProgramElement);
+                        programParamElement.AppendChild(ProgramElement);
                     }
                     else
                     {
@@ -225,16 +225,16 @@ namespace DevelopHelper
                 }
                 if (xmlNodeParam == null)
                 {
-                    instrumentXmlDoc.DocumentElement.AppendChild(instrumentElement);
+                    xmlDoc.DocumentElement.AppendChild(programParamElement);
                 }
                 else
                 {
                     // Appending an existing ProgramParam moves it to the end of the root rather
                     // than copying it.
-                    instrumentXmlDoc.DocumentElement.AppendChild(xmlNodeParam);
+                    xmlDoc.DocumentElement.AppendChild(xmlNodeParam);
                 }
                
-                WriteXmlFile(instrumentXmlDoc);
+                WriteXmlFile(xmlDoc);
                 return true;
             }
             catch

@@ -96,7 +96,7 @@ namespace DevelopHelper.Tests
 
         private static ProgramParam Param(string no)
         {
-            return new ProgramParam { ProgramNo = no, ProgramName = "name" + no, ProgramPath = "/bin/p" + no, ProgramDesciption = "desc" + no };
+            return new ProgramParam { ProgramNo = no, ProgramName = "name" + no, ProgramPath = "/bin/p" + no, ProgramDescription = "desc" + no };
         }
 
         [Fact]
@@ -104,17 +104,17 @@ namespace DevelopHelper.Tests
         {
             string file = Path.Combine(TestStore.NewFolder(), "param.xml");
             XmlParam xml = new XmlParam(file);
-            xml.CreatXmlFile("Param");
-            xml.CreatXmlFile("Other");
-            Assert.True(xml.InstumentParamToXml(new[] { Param("1"), Param("2") }, 2));
-            Assert.True(xml.InstumentParamToXml(new[] { Param("3") }, 1));
+            xml.CreateXmlFile("Param");
+            xml.CreateXmlFile("Other");
+            Assert.True(xml.ProgramParamToXml(new[] { Param("1"), Param("2") }, 2));
+            Assert.True(xml.ProgramParamToXml(new[] { Param("3") }, 1));
 
             List<ProgramParam> list = new List<ProgramParam>();
             Assert.Equal(3, xml.ReadProgramParam(ref list));
             Assert.Equal(new[] { "name1", "name2", "name3" }, list.Select(p => p.ProgramName));
             ProgramParam[] array = new ProgramParam[3];
             xml.ReadProgramParam(ref array);
-            Assert.Equal(new[] { "3", "/bin/p3", "desc3" }, new[] { array[2].ProgramNo, array[2].ProgramPath, array[2].ProgramDesciption });
+            Assert.Equal(new[] { "3", "/bin/p3", "desc3" }, new[] { array[2].ProgramNo, array[2].ProgramPath, array[2].ProgramDescription });
 
             Assert.True(xml.RemoveParamNode("name2"));
             xml.ReadProgramParam(ref list);
