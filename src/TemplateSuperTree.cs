@@ -139,18 +139,18 @@ namespace DevelopHelper
                     projNode.Nodes.Add(nodeFilePath);
 
                     //绑定代码：在相同路径下的代码
-                    foreach (DataRow row1 in dt.Rows)
+                    foreach (DataRow templateRow in dt.Rows)
                     {
-                        if (curFilePath == row1["FilePath"].ToString())
+                        if (curFilePath == templateRow["FilePath"].ToString())
                         {
                             nodeTemplate = new Node();
-                            nodeTemplate.Text = row1["Name"].ToString();
+                            nodeTemplate.Text = templateRow["Name"].ToString();
                             nodeTemplate.TagString = "Template";
-                            nodeTemplate.Name = row1["ID"].ToString();
+                            nodeTemplate.Name = templateRow["ID"].ToString();
                             nodeTemplate.ImageIndex = 1;
                             nodeFilePath.Nodes.Add(nodeTemplate);
 
-                            strAllTempID += row1["ID"].ToString() + ",";
+                            strAllTempID += templateRow["ID"].ToString() + ",";
                         }
                     }
 

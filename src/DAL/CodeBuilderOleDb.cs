@@ -220,15 +220,15 @@ namespace DevelopHelper.DAL {
                 columnList = GetColumnsList("", TableName).Tables[0];
                 // Quotes are doubled so that a column name containing an apostrophe still forms a
                 // valid Select filter.
-                foreach (DataRow dataRow1 in columnList.Select("ColumnName='" + ColName.Replace("'", "''") + "'")) {
+                foreach (DataRow columnRow in columnList.Select("ColumnName='" + ColName.Replace("'", "''") + "'")) {
                     // The column's own ordinal, not its position within the key.
-                    dataRow["ColumnID"] = dataRow1["ColumnID"];
+                    dataRow["ColumnID"] = columnRow["ColumnID"];
                     dataRow["ColumnName"] = ColName;
-                    dataRow["Description"] = dataRow1["Description"];
-                    dataRow["DataType"] = dataRow1["DataType"];
-                    dataRow["Length"] = dataRow1["Length"];
-                    dataRow["IsNull"] = dataRow1["IsNull"];
-                    dataRow["DefaultValue"] = dataRow1["DefaultValue"];
+                    dataRow["Description"] = columnRow["Description"];
+                    dataRow["DataType"] = columnRow["DataType"];
+                    dataRow["Length"] = columnRow["Length"];
+                    dataRow["IsNull"] = columnRow["IsNull"];
+                    dataRow["DefaultValue"] = columnRow["DefaultValue"];
                     dataRow["IsPrimaryKey"] = "TRUE";
                 }
                 // If no column matches, the row is still added, holding only the ColumnID.

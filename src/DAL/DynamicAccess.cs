@@ -53,52 +53,52 @@ namespace DevelopHelper.DAL {
         /// <param name="model">一个要增加的DynamicEntity的实例对象</param>
         public void Add(DynamicEntity model) {
             StringBuilder strSql = new StringBuilder();
-            StringBuilder strSql1 = new StringBuilder();
-            StringBuilder strSql2 = new StringBuilder();
+            StringBuilder strColumns = new StringBuilder();
+            StringBuilder strValues = new StringBuilder();
             List<SQLiteParameter> parameters = new List<SQLiteParameter>();
             if (model.Name != null) {
-                strSql1.Append("Name,");
-                strSql2.Append("@Name,");
+                strColumns.Append("Name,");
+                strValues.Append("@Name,");
                 parameters.Add(new SQLiteParameter("@Name", model.Name));
             }
             if (model.Nickname != null) {
-                strSql1.Append("Nickname,");
-                strSql2.Append("@Nickname,");
+                strColumns.Append("Nickname,");
+                strValues.Append("@Nickname,");
                 parameters.Add(new SQLiteParameter("@Nickname", model.Nickname));
             }
             if (model.Description != null) {
-                strSql1.Append("Description,");
-                strSql2.Append("@Description,");
+                strColumns.Append("Description,");
+                strValues.Append("@Description,");
                 parameters.Add(new SQLiteParameter("@Description", model.Description));
             }
             if (model.BeginText != null) {
-                strSql1.Append("BeginText,");
-                strSql2.Append("@BeginText,");
+                strColumns.Append("BeginText,");
+                strValues.Append("@BeginText,");
                 parameters.Add(new SQLiteParameter("@BeginText", model.BeginText));
             }
             if (model.MiddleText != null) {
-                strSql1.Append("MiddleText,");
-                strSql2.Append("@MiddleText,");
+                strColumns.Append("MiddleText,");
+                strValues.Append("@MiddleText,");
                 parameters.Add(new SQLiteParameter("@MiddleText", model.MiddleText));
             }
             if (model.EndText != null) {
-                strSql1.Append("EndText,");
-                strSql2.Append("@EndText,");
+                strColumns.Append("EndText,");
+                strValues.Append("@EndText,");
                 parameters.Add(new SQLiteParameter("@EndText", model.EndText));
             }
             // ParentID and SeqNo are always appended, so both lists end with at least these two
             // columns, and the trailing-comma trim below always has something to remove.
-            strSql1.Append("ParentID,");
+            strColumns.Append("ParentID,");
             // These two integers are written straight into the SQL text as literals rather than
             // bound as parameters.
-            strSql2.Append(model.ParentID + ",");
-            strSql1.Append("SeqNo,");
-            strSql2.Append(model.SeqNo + ",");
+            strValues.Append(model.ParentID + ",");
+            strColumns.Append("SeqNo,");
+            strValues.Append(model.SeqNo + ",");
             strSql.Append("insert into DynamicEntity(");
-            strSql.Append(strSql1.ToString().Remove(strSql1.Length - 1));
+            strSql.Append(strColumns.ToString().Remove(strColumns.Length - 1));
             strSql.Append(")");
             strSql.Append(" values (");
-            strSql.Append(strSql2.ToString().Remove(strSql2.Length - 1));
+            strSql.Append(strValues.ToString().Remove(strValues.Length - 1));
             strSql.Append(")");
             DbHelperSQLite.ExecuteSql(CommandType.Text, strSql.ToString(), parameters.ToArray());
         }
