@@ -30,7 +30,6 @@ namespace DevelopHelper.CodeBuilder {
 
             CompilerResults cr = csp.CompileAssemblyFromSource(cp, new string[] { templateText });
             csp.Dispose();
-            errorsMsg = "";
             if (cr.Errors.HasErrors) {
                 errorsMsg = "编译错误：";
                 foreach (CompilerError ce in cr.Errors) {

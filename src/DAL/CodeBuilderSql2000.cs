@@ -41,14 +41,14 @@ namespace DevelopHelper.DAL
         {
             // Example: server "db1", uid "sa", pwd "x" gives "server=db1;uid=sa;pwd=x"; values
             // with ';' or '=' are not escaped.
-            StringBuilder strsql = new StringBuilder();
-            strsql.Append("server=");
-            strsql.Append(strServer);
-            strsql.Append(";uid=");
-            strsql.Append(strUid);
-            strsql.Append(";pwd=");
-            strsql.Append(strPwd);
-            return strsql.ToString();
+            StringBuilder connectionString = new StringBuilder();
+            connectionString.Append("server=");
+            connectionString.Append(strServer);
+            connectionString.Append(";uid=");
+            connectionString.Append(strUid);
+            connectionString.Append(";pwd=");
+            connectionString.Append(strPwd);
+            return connectionString.ToString();
         }
 
         /// <summary>

@@ -80,25 +80,25 @@ namespace DevelopHelper.DAL
             using (IDataReader reader = DbHelperSQLite.ExecuteReader(CommandType.Text, cmdText, parameters))
             {
                 DevelopHelper.Model.DataBaseEntity result = new DevelopHelper.Model.DataBaseEntity();
-                // Column index t advances in step with the SELECT list, so the reads must stay in the
+                // The column index advances in step with the SELECT list, so the reads must stay in the
                 // same order as the columns.
-                int t = -1;
-                // ID is unique, so at most one row is expected; t is not reset between rows, so a
+                int index = -1;
+                // ID is unique, so at most one row is expected; the index is not reset between rows, so a
                 // second row would read past the last column.
                 while (reader.Read())
                 {
-                    if (!reader.IsDBNull(++t))
-                        result.ID = reader.GetInt32(t);
-                    if (!reader.IsDBNull(++t))
-                        result.ServerID = reader.GetInt32(t);
-                    if (!reader.IsDBNull(++t))
-                        result.Name = reader.GetString(t);
-                    if (!reader.IsDBNull(++t))
-                        result.Nickname = reader.GetString(t);
-                    if (!reader.IsDBNull(++t))
-                        result.IsIncluded = reader.GetBoolean(t);
-                    if (!reader.IsDBNull(++t))
-                        result.Guid = reader.GetGuid(t);
+                    if (!reader.IsDBNull(++index))
+                        result.ID = reader.GetInt32(index);
+                    if (!reader.IsDBNull(++index))
+                        result.ServerID = reader.GetInt32(index);
+                    if (!reader.IsDBNull(++index))
+                        result.Name = reader.GetString(index);
+                    if (!reader.IsDBNull(++index))
+                        result.Nickname = reader.GetString(index);
+                    if (!reader.IsDBNull(++index))
+                        result.IsIncluded = reader.GetBoolean(index);
+                    if (!reader.IsDBNull(++index))
+                        result.Guid = reader.GetGuid(index);
                 }
                 return result;
             }

@@ -149,7 +149,7 @@ namespace DevelopHelper.DAL
             // sequence below.
             using (IDataReader reader = DbHelperSQLite.ExecuteReader(CommandType.Text, strSql, parameters))
             {
-                DataFieldEntity o = new DataFieldEntity();
+                DataFieldEntity entity = new DataFieldEntity();
 
                 // i starts at -1 so the first ++i reads column 0.
                 int i = -1;
@@ -159,23 +159,23 @@ namespace DevelopHelper.DAL
                 {
                     // Null columns leave the property at its default value. When no row is found, an
                     // empty entity is returned, not null.
-                    if (!reader.IsDBNull(++i)) o.ID = reader.GetInt32(i);
-                    if (!reader.IsDBNull(++i)) o.DBID = reader.GetInt32(i);
-                    if (!reader.IsDBNull(++i)) o.TBID = reader.GetInt32(i);
-                    if (!reader.IsDBNull(++i)) o.Name = reader.GetString(i);
-                    if (!reader.IsDBNull(++i)) o.Nickname = reader.GetString(i);
-                    if (!reader.IsDBNull(++i)) o.IsIncluded = reader.GetBoolean(i);
-                    if (!reader.IsDBNull(++i)) o.FieldIndex = reader.GetInt32(i);
-                    if (!reader.IsDBNull(++i)) o.FieldType = reader.GetString(i);
-                    if (!reader.IsDBNull(++i)) o.FieldLen = reader.GetInt32(i);
-                    if (!reader.IsDBNull(++i)) o.FieldRemark = reader.GetString(i);
-                    if (!reader.IsDBNull(++i)) o.FieldColumnDef = reader.GetString(i);
-                    if (!reader.IsDBNull(++i)) o.FieldNullable = reader.GetBoolean(i);
-                    if (!reader.IsDBNull(++i)) o.IsPrimaryKey = reader.GetBoolean(i);
-                    if (!reader.IsDBNull(++i)) o.Guid = reader.GetGuid(i);
+                    if (!reader.IsDBNull(++i)) entity.ID = reader.GetInt32(i);
+                    if (!reader.IsDBNull(++i)) entity.DBID = reader.GetInt32(i);
+                    if (!reader.IsDBNull(++i)) entity.TBID = reader.GetInt32(i);
+                    if (!reader.IsDBNull(++i)) entity.Name = reader.GetString(i);
+                    if (!reader.IsDBNull(++i)) entity.Nickname = reader.GetString(i);
+                    if (!reader.IsDBNull(++i)) entity.IsIncluded = reader.GetBoolean(i);
+                    if (!reader.IsDBNull(++i)) entity.FieldIndex = reader.GetInt32(i);
+                    if (!reader.IsDBNull(++i)) entity.FieldType = reader.GetString(i);
+                    if (!reader.IsDBNull(++i)) entity.FieldLen = reader.GetInt32(i);
+                    if (!reader.IsDBNull(++i)) entity.FieldRemark = reader.GetString(i);
+                    if (!reader.IsDBNull(++i)) entity.FieldColumnDef = reader.GetString(i);
+                    if (!reader.IsDBNull(++i)) entity.FieldNullable = reader.GetBoolean(i);
+                    if (!reader.IsDBNull(++i)) entity.IsPrimaryKey = reader.GetBoolean(i);
+                    if (!reader.IsDBNull(++i)) entity.Guid = reader.GetGuid(i);
                 }
 
-                return o;
+                return entity;
             }
         }
         /// <summary>

@@ -157,9 +157,9 @@ namespace DevelopHelper.DAL
             parameters[parametersIndex++].Value = entity.Nickname;
             parameters[parametersIndex++].Value = entity.IsIncluded;
             parameters[parametersIndex++].Value = entity.Guid;
-            object rev = DbHelperSQLite.GetSingle(CommandType.Text, strSql, parameters);
+            object result = DbHelperSQLite.GetSingle(CommandType.Text, strSql, parameters);
             // -1 signals that no id came back.
-            if (rev != null) return int.Parse(rev.ToString()); return -1;
+            if (result != null) return int.Parse(result.ToString()); return -1;
         }
         /// <summary>
         /// 数据表的删除方法

@@ -138,8 +138,8 @@ namespace DevelopHelper.DAL {
             strSql.Append("SeqNo=" + model.SeqNo + ",");
             // Drops the trailing comma left by the last SET item, before the WHERE clause is
             // added.
-            int n = strSql.ToString().LastIndexOf(",");
-            strSql.Remove(n, 1);
+            int lastComma = strSql.ToString().LastIndexOf(",");
+            strSql.Remove(lastComma, 1);
             // The ID is placed in the text as a literal; any row whose ID matches is updated.
             strSql.Append(" where ID=" + model.ID + " ");
             DbHelperSQLite.ExecuteSql(CommandType.Text, strSql.ToString(), parameters.ToArray());
